@@ -1,0 +1,7 @@
+namespace Galsano.Control
+{
+    public partial class header
+    {
+        protected global::System.Web.UI.WebControls.Label lbltime;
+    }
+}

@@ -1,0 +1,63 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using BelmeRo;
+using GalsanoModel;
+namespace Galsano.admin
+{
+    public partial class index : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!IsPostBack)
+            {
+                if (HttpContext.Current.Request.Cookies["zx_user"] != null)
+                {
+                    string url = Convert.ToString(Request.QueryString["url"]);
+                    if (url==null)
+                    {
+                        url = "main.aspx";
+                    }
+                    Response.Redirect(url);
+                }
+            }
+        }
+
+        protected void btndl_Click(object sender, EventArgs e)
+        {
+            string name = txtname.Text.Trim();
+            string pass = txtPass.Text.Trim();
+            GalsanoModel.Users user= BelmeRo.UserManager.get(name);
+            if (user!=null)
+            {
+                if (user.Password==pass)
+                {
+                    if (HttpContext.Current.Request.Cookies["zx_user"] == null)
+                    {
+                        HttpCookie zx_user = new HttpCookie("zx_user");
+                        zx_user.Expires = DateTime.Now.AddHours(1);//设定过期时间
+                        zx_user.Value = user.UName;
+                        HttpContext.Current.Response.Cookies.Add(zx_user);
+                    }
+                    string url = Convert.ToString(Request.QueryString["url"]);
+                    if (url==null)
+                    {
+                        url = "main.aspx";
+                    }
+                    Response.Redirect(url);
+                }
+                else
+                {
+                    Response.Write("<script>alert('对不起,您的密码输入错误');document.location.replace(location.href);</script>");
+                }
+            }
+            else
+            {
+                Response.Write("<script>alert('不存在该用户,请联系管理员');document.location.replace(location.href);</script>");
+            }
+        }
+    }
+}

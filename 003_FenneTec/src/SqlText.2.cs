@@ -1,0 +1,17 @@
+using System;
+
+namespace FenneTec
+{
+    internal static class SqlText
+    {
+        //转义单引号
+        public static string Quote(string value)
+        {
+            if (value == null)
+            {
+                return null;
+            }
+            return value.Replace("'", "''");
+        }
+    }
+}
