@@ -37,8 +37,8 @@ namespace Galsano
         {
             Styles s = StyleManager.get();
             string StyleNamee = Convert.ToString(s.StyleName);
-            Control head = new Control();
-            Control footer = new Control();
+            System.Web.UI.Control head = new System.Web.UI.Control();
+            System.Web.UI.Control footer = new System.Web.UI.Control();
             head = this.Page.LoadControl("Theme/" + StyleNamee + "/Control/header.ascx");
             footer = this.Page.LoadControl("Theme/" + StyleNamee + "/Control/footer.ascx");
             HD.Controls.Add(head);

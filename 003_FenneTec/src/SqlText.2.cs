@@ -2,7 +2,7 @@ using System;
 
 namespace FenneTec
 {
-    internal static class SqlText
+    internal static partial class SqlText
     {
         //转义单引号
         public static string Quote(string value)

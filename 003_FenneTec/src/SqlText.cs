@@ -2,7 +2,7 @@ using System;
 
 namespace FenneTec
 {
-    internal static class SqlText
+    internal static partial class SqlText
     {
         /// <summary>
         /// 转义SQL字符串常量中的单引号

@@ -11,6 +11,7 @@ using System.Text.RegularExpressions;
 
 namespace Galsano.admin
 {
+    using Parameter = QWeiboSDK.Parameter;
     public class admin : System.Web.UI.Page
     {
         public const long clientID = 0L;

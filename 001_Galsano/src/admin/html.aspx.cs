@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using GalsanoModel;
 using BelmeRo;
-using FredCK;
 namespace Galsano.admin
 {
     public partial class html : admin

@@ -1,6 +1,6 @@
 using System;
 using Galsano;
-using Galsano.model;
+using GalsanoModel;
 using System.Drawing;
 using System.Web.UI;
 using System.Web.UI.WebControls;

@@ -1,0 +1,13 @@
+namespace Galsano
+{
+    public partial class Blogs
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl HD;
+        protected global::System.Web.UI.WebControls.DataList Data_Blog;
+        protected global::System.Web.UI.WebControls.Label lblCurrentPage;
+        protected global::System.Web.UI.WebControls.HyperLink lnkPrev;
+        protected global::System.Web.UI.WebControls.HyperLink lnkNext;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl DB;
+    }
+}

@@ -1,0 +1,9 @@
+namespace GalsanoModel
+{
+    public class DIVS
+    {
+        public int DID { get; set; }
+        public string Title { get; set; }
+        public string DIV { get; set; }
+    }
+}
