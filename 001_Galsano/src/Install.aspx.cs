@@ -178,7 +178,7 @@ namespace Galsano
 
         protected void btnpz_Click(object sender, EventArgs e)
         {
-            string path = Server.MapPath("web.config");
+            string path = Server.MapPath("Web.config");
             string attribute;
             XmlDocument xmldoc = new XmlDocument();
             try
