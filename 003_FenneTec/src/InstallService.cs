@@ -39,7 +39,7 @@ namespace FenneTec
         //添加网站导航
         public static int daohang()
         {
-            string str = "INSERT [Navigation] ([Nname],[Nurl],[Npid],[Visble]) VALUES (N'网站首页',N'index.aspx',0,0) INSERT [Navigation] ([Nname],[Nurl],[Npid],[Visble]) VALUES (N'我的说说',N'shuo.aspx',0,0) INSERT [Navigation] ([Nname],[Nurl],[Npid],[Visble]) VALUES (N'我的日志',N'blogs.aspx',1,0) INSERT [Navigation] ([Nname],[Nurl],[Npid],[Visble]) VALUES (N'我的相册',N'Photos.aspx',2,0) INSERT [Navigation] ([Nname],[Nurl],[Npid],[Visble]) VALUES (N'我的音乐',N'musics.aspx',3,0) INSERT [Navigation] ([Nname],[Nurl],[Npid],[Visble]) VALUES (N'DIV页面',N'#',5,0) INSERT [Navigation] ([Nname],[Nurl],[Npid],[Visble]) VALUES (N'留言',N'ly.aspx',6,0)";
+            string str = "INSERT [Navigation] ([Nname],[Nurl],[Npid],[Visble]) VALUES (N'网站首页',N'index.aspx',0,0) INSERT [Navigation] ([Nname],[Nurl],[Npid],[Visble]) VALUES (N'我的说说',N'shuo.aspx',0,0) INSERT [Navigation] ([Nname],[Nurl],[Npid],[Visble]) VALUES (N'我的日志',N'Blogs.aspx',1,0) INSERT [Navigation] ([Nname],[Nurl],[Npid],[Visble]) VALUES (N'我的相册',N'Photos.aspx',2,0) INSERT [Navigation] ([Nname],[Nurl],[Npid],[Visble]) VALUES (N'我的音乐',N'musics.aspx',3,0) INSERT [Navigation] ([Nname],[Nurl],[Npid],[Visble]) VALUES (N'DIV页面',N'#',5,0) INSERT [Navigation] ([Nname],[Nurl],[Npid],[Visble]) VALUES (N'留言',N'ly.aspx',6,0)";
             return SqlHelper.ExecuteNonQuery( str );
         }
 
