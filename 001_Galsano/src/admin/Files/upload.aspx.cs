@@ -33,7 +33,7 @@ namespace Galsano.admin.Files
             {
                 HttpPostedFile uploadFile = file1.PostedFile;
                 string FileName = GetExtension(uploadFile.FileName);
-                string FileUrl = Fileurl() + "\\" + FileName;
+                string FileUrl = Fileurl() + "/" + FileName;
 
                 uploadFile.SaveAs(FileUrl);
                 FileUrl = FileUrl.Replace("\\", "/");
