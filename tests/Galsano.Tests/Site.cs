@@ -65,6 +65,7 @@ public class Site : IDisposable
     {
         using var db = new SqliteConnection($"Data Source={Path.Combine(Data, "blog.db")}");
         db.Open();
+        db.CreateFunction<object, object>("tsql_dt", v => v, true); // the stand-in's date triggers; tests write ISO dates
         using var cmd = db.CreateCommand();
         cmd.CommandText = sql;
         using var r = cmd.ExecuteReader();
