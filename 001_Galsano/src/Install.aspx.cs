@@ -116,7 +116,7 @@ namespace Galsano
             try
             {
                 string path = Server.MapPath("Web.config");
-                FileUpdate.FileAdd(path, " ");
+                FileUpdate.FileAdd(path, "");//只检测可写,不改动内容(改动Web.config会重启应用)
                 s = "可写";
             }
             catch (Exception)
@@ -219,7 +219,11 @@ namespace Galsano
             }
             try
             {
-                xmldoc.Save(path);//保存修改后的XML文档 
+                //经配置API保存: Mono下直接改写Web.config会重启应用并中断本次请求
+                using (ConfigurationOperator config = new ConfigurationOperator())
+                {
+                    config.SetAppSetting("ConnectionString", xmldoc.SelectSingleNode("//appSettings/add[@key='ConnectionString']").Attributes["value"].Value);
+                }
                 btnanzhuang.Enabled = true;
                 btnpz.Enabled = false;
             }
