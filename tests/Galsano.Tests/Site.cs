@@ -78,7 +78,7 @@ public class Site : IDisposable
 
     public void Dispose()
     {
-        try { Process.Start("kill", "-INT " + proc.Id).WaitForExit(); proc.WaitForExit(10000); } catch { }
+        try { Process.Start("kill", "-TERM " + proc.Id).WaitForExit(); proc.WaitForExit(10000); } catch { }
     }
 
     static int FreePort()
