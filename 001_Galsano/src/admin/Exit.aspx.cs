@@ -11,6 +11,11 @@ namespace Galsano.admin
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            //清除登录的cookies,返回登录页
+            HttpCookie zx_user = new HttpCookie("zx_user");
+            zx_user.Expires = DateTime.Now.AddDays(-1);
+            Response.Cookies.Add(zx_user);
+            Response.Redirect("index.aspx");
         }
     }
 }
