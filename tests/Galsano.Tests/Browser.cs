@@ -80,7 +80,7 @@ public class Browser
     // The full name of the control whose id or name ends with id.
     public string Name(string id)
     {
-        var m = Regex.Match(Html, "name=\"([^\"]*?\\$?" + Regex.Escape(id) + ")\"");
+        var m = Regex.Match(Html, "name=\"((?:[^\"]*\\$)?" + Regex.Escape(id) + ")\"");
         return m.Success ? m.Groups[1].Value : id;
     }
 
