@@ -80,7 +80,7 @@ namespace Galsano.admin
         {
             string url = Request.PhysicalPath;
 
-            url = url.Substring(0, url.LastIndexOf("\\"));
+            url = url.Substring(0, url.LastIndexOf("/"));
 
             return url;
 
@@ -90,7 +90,7 @@ namespace Galsano.admin
         {
             HttpPostedFile file = File.PostedFile;
 
-            string _url = this.Fileurl() + "\\image\\" + GetExtension(file.FileName);
+            string _url = this.Fileurl() + "/image/" + GetExtension(file.FileName);
             file.SaveAs(_url);
             Image.ImageUrl = "\\admin\\image\\" + GetExtension(file.FileName);
 
