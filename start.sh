@@ -18,11 +18,13 @@ trap 'exit 0' INT TERM
 dotnet "$top/stubs/SqlServerStandIn/bin/SqlServerStandIn.dll" "$DB_PORT" "$DATA/blog.db" > "$DATA/sqlserver.log" 2>&1 &
 pids+=($!)
 
-MONO_IOMAP=all fastcgi-mono-server4 /applications=/:"$SITE" /socket=tcp:127.0.0.1:"$FCGI_PORT" > "$DATA/fastcgi.log" 2>&1 &
+# MONO_MANAGED_WATCHER=1: 用轮询代替 inotify 监视文件变化(inotify 实例数有每用户上限)
+MONO_IOMAP=all MONO_MANAGED_WATCHER=1 fastcgi-mono-server4 /applications=/:"$SITE" /socket=tcp:127.0.0.1:"$FCGI_PORT" > "$DATA/fastcgi.log" 2>&1 &
 pids+=($!)
 
 cat > "$DATA/nginx.conf" <<CONF
 daemon off;
+user root;
 worker_processes 1;
 pid $DATA/nginx.pid;
 error_log $DATA/nginx-error.log;

@@ -16,7 +16,6 @@ public class Site : IDisposable
     public Site()
     {
         var tmp = Directory.CreateTempSubdirectory("galsano-").FullName;
-        File.SetUnixFileMode(tmp, (UnixFileMode)Convert.ToInt32("755", 8)); // nginx workers (another user) buffer large bodies under data/nginx
         Root = Path.Combine(tmp, "site");
         Data = Path.Combine(tmp, "data");
         Copy(Path.Combine(Repo, "001_Galsano", "src"), Root);
