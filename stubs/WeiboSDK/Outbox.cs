@@ -17,7 +17,7 @@ namespace WeiboStandIn
         public static void Post(string site, string text)
         {
             Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
-            File.AppendAllText(FilePath, site + "\t" + text.Replace("\r", " ").Replace("\n", " ") + Environment.NewLine, Encoding.UTF8);
+            File.AppendAllText(FilePath, site + "\t" + text.Replace("\r", " ").Replace("\n", " ") + Environment.NewLine, new UTF8Encoding(false));
         }
 
         //由输入得到32位的十六进制串
