@@ -195,9 +195,7 @@ public class AdminATests
         Assert.Contains("否", Row(b, text));
         b.PostBack(InRow(b, text, "LinkButton1"));
         Assert.Contains($">{mid}</span>", b.Html);
-        var f = b.Fields(); // Submit("Button1") would take the grid's ImageButton1
-        (f["txthuifu"], f["Button1"]) = ("已阅", "回复");
-        b.Post(f);
+        b.Submit("Button1", ("txthuifu", "已阅"));
         Assert.Contains("回复成功", b.Html);
         Assert.Equal(new object[] { "已阅", 1L }, site.Query($"select RContent, RVisble from Message where MID={mid}")[0]);
         Assert.DoesNotContain("LinkButton1", Row(b, text));
