@@ -9,26 +9,17 @@ public class AdminATests
     readonly Site site;
     public AdminATests(InstalledSite f) { site = f.Site; }
 
-    static string Uid() => Guid.NewGuid().ToString("N")[..8];
-
-    // The grid row (<tr>) of the page that holds text.
-    static string Row(Browser b, string text) =>
-        Regex.Matches(b.Html, "<tr.*?</tr>", RegexOptions.Singleline).First(m => m.Value.Contains(text)).Value;
-
-    // The UniqueID of a control with the given id in that row (input name or __doPostBack target).
-    static string InRow(Browser b, string text, string id) =>
-        Regex.Match(Row(b, text), "([\\w$]+\\$" + id + ")(?=[\"&])").Groups[1].Value;
 
     // Posts back as the link with that label in that row does (e.g. the grid's 编辑/更新).
     static void Link(Browser b, string text, string label, params (string, string)[] fields)
     {
-        var m = Regex.Match(Row(b, text), "__doPostBack\\(&#39;([^&]*)&#39;,&#39;([^&]*)&#39;\\)\">" + label + "<");
+        var m = Regex.Match(b.Row(text), "__doPostBack\\(&#39;([^&]*)&#39;,&#39;([^&]*)&#39;\\)\">" + label + "<");
         b.PostBack(m.Groups[1].Value, m.Groups[2].Value, fields);
     }
 
     // The names of the text inputs of a row in edit mode.
     static string[] EditInputs(Browser b, string text) =>
-        Regex.Matches(Row(b, text), "<input[^>]*type=\"text\"[^>]*>").Select(m => Regex.Match(m.Value, "name=\"([^\"]*)\"").Groups[1].Value).ToArray();
+        Regex.Matches(b.Row(text), "<input[^>]*type=\"text\"[^>]*>").Select(m => Regex.Match(m.Value, "name=\"([^\"]*)\"").Groups[1].Value).ToArray();
 
     int NewBlog(Browser b, string title, string tid = null)
     {
@@ -48,7 +39,7 @@ public class AdminATests
         Assert.Contains("admin/index.aspx?url=", b.Page.ToString());
         b.Submit("btndl", ("txtname", "admin"), ("txtPass", "wrong"));
         Assert.Contains("对不起,您的密码输入错误", b.Html);
-        b.Submit("btndl", ("txtname", "nobody" + Uid()), ("txtPass", "admin888"));
+        b.Submit("btndl", ("txtname", "nobody" + Site.Uid()), ("txtPass", "admin888"));
         Assert.Contains("不存在该用户", b.Html);
         b.Submit("btndl", ("txtname", "admin"), ("txtPass", "admin888"));
         Assert.EndsWith("admin/BlogType.aspx", b.Page.AbsolutePath);
@@ -76,7 +67,7 @@ public class AdminATests
     public void Blog_AddEditDelete_TakesCommentsAndBlogW()
     {
         var b = site.Admin();
-        string title = "日志" + Uid(), title2 = title + "改";
+        string title = "日志" + Site.Uid(), title2 = title + "改";
         int bid = NewBlog(b, title);
         Assert.Equal("本站原创", site.Scalar($"select Burl from Blog where BID={bid}"));
         Assert.Equal(1L, site.Scalar($"select DID from Blog where BID={bid}"));
@@ -87,8 +78,8 @@ public class AdminATests
         Assert.Contains("<p>正文" + title + "</p>", front.Html);
 
         b.Get("admin/BlogAdmin.aspx");
-        Assert.Contains("<td>是</td>", Row(b, title));
-        b.PostBack(InRow(b, title, "LinkButton1"));
+        Assert.Contains("<td>是</td>", b.Row(title));
+        b.PostBack(b.InRow(title, "LinkButton1"));
         Assert.EndsWith($"addBlog.aspx?bid={bid}", b.Page.PathAndQuery);
         Assert.Contains($"value=\"{title}\"", b.Html);
         var f = b.Fields();
@@ -104,8 +95,8 @@ public class AdminATests
         Assert.Equal(1L, site.Scalar($"select count(*) from BlogR where BID={bid}"));
 
         b.Get("admin/BlogAdmin.aspx");
-        Assert.Contains("confirm(", Row(b, title2));
-        b.Click(InRow(b, title2, "ImageButton2"));
+        Assert.Contains("confirm(", b.Row(title2));
+        b.Click(b.InRow(title2, "ImageButton2"));
         Assert.Contains("删除成功", b.Html);
         foreach (var t in new[] { "Blog", "BlogR", "BlogW" })
             Assert.Equal(0L, site.Scalar($"select count(*) from {t} where BID={bid}"));
@@ -115,7 +106,7 @@ public class AdminATests
     public void Comments_ReplyAndDelete()
     {
         var b = site.Admin();
-        string title = "评论日志" + Uid();
+        string title = "评论日志" + Site.Uid();
         int bid = NewBlog(b, title);
         var front = site.Browser();
         front.Get($"Blogwz.aspx?bid={bid}");
@@ -123,14 +114,14 @@ public class AdminATests
         front.Submit("btnR", ("txtName", "乙"), ("txtContent", "第二条" + title));
 
         b.Get($"admin/BlogResAdmin.aspx?bid={bid}");
-        b.PostBack(InRow(b, "第一条", "LinkButton1"));
+        b.PostBack(b.InRow("第一条", "LinkButton1"));
         var rid = site.Scalar($"select RID from BlogR where RContent='第一条{title}'");
         Assert.Contains($">{rid}</span>", b.Html);
         b.Submit("btnadd", ("txtdesc", "谢谢"));
         Assert.Equal("谢谢", site.Scalar($"select AContent from BlogR where RID={rid}"));
-        Assert.Contains("谢谢", Row(b, "第一条"));
+        Assert.Contains("谢谢", b.Row("第一条"));
 
-        b.Click(InRow(b, "第二条", "ImageBtnDel"));
+        b.Click(b.InRow("第二条", "ImageBtnDel"));
         Assert.DoesNotContain("第二条", b.Html);
         Assert.Equal(1L, site.Scalar($"select count(*) from BlogR where BID={bid}"));
     }
@@ -139,7 +130,7 @@ public class AdminATests
     public void BlogType_AddRenameDelete_MovesBlogsToTypeZero()
     {
         var b = site.Admin();
-        string name = "类型" + Uid(), name2 = name + "改";
+        string name = "类型" + Site.Uid(), name2 = name + "改";
         b.Get("admin/BlogType.aspx");
         b.Submit("btnTypeAdd", ("txtBlogTypeName", name));
         Assert.Contains("添加成功", b.Html);
@@ -151,11 +142,11 @@ public class AdminATests
         Assert.Equal(name2, site.Scalar($"select TName from BlogType where TID={tid}"));
         Assert.Contains(name2, b.Html);
 
-        string title = "类型日志" + Uid();
+        string title = "类型日志" + Site.Uid();
         int bid = NewBlog(b, title, tid);
         Assert.Equal(long.Parse(tid), site.Scalar($"select TID from Blog where BID={bid}"));
         b.Get("admin/BlogType.aspx");
-        b.Click(InRow(b, name2, "ImageButton2"));
+        b.Click(b.InRow(name2, "ImageButton2"));
         Assert.Null(site.Scalar($"select TID from BlogType where TID={tid}"));
         Assert.Equal(0L, site.Scalar($"select TID from Blog where BID={bid}"));
     }
@@ -164,10 +155,10 @@ public class AdminATests
     public void Link_AddEditDelete()
     {
         var b = site.Admin();
-        string name = "链接" + Uid();
+        string name = "链接" + Site.Uid();
         b.Get("admin/LinkAdmin.aspx");
         b.Submit("btnadd", ("txtname", name), ("txturl", "http://a.example/"), ("txtdesc", "描述"));
-        Assert.Contains(name, Row(b, "a.example"));
+        Assert.Contains(name, b.Row("a.example"));
         var lid = site.Scalar($"select LID from Links where LName='{name}'");
 
         Link(b, name, "编辑");
@@ -176,7 +167,7 @@ public class AdminATests
         Assert.Equal(new object[] { name + "改", "http://b.example/", "新描述" }, site.Query($"select LName, Lurl, LDesc from Links where LID={lid}")[0]);
 
         b.Get("admin/LinkAdmin.aspx");
-        b.Click(InRow(b, name + "改", "ImageBtnDel"));
+        b.Click(b.InRow(name + "改", "ImageBtnDel"));
         Assert.Contains("删除成功", b.Html);
         Assert.Null(site.Scalar($"select LID from Links where LID={lid}"));
     }
@@ -184,7 +175,7 @@ public class AdminATests
     [Fact]
     public void Message_ReplyAndDelete()
     {
-        string text = "留言" + Uid();
+        string text = "留言" + Site.Uid();
         var v = site.Browser();
         v.Get("ly.aspx");
         v.Submit("btntijiao", ("txtcontent", text));
@@ -192,15 +183,15 @@ public class AdminATests
 
         var b = site.Admin();
         b.Get("admin/MessageAdmin.aspx");
-        Assert.Contains("否", Row(b, text));
-        b.PostBack(InRow(b, text, "LinkButton1"));
+        Assert.Contains("否", b.Row(text));
+        b.PostBack(b.InRow(text, "LinkButton1"));
         Assert.Contains($">{mid}</span>", b.Html);
         b.Submit("Button1", ("txthuifu", "已阅"));
         Assert.Contains("回复成功", b.Html);
         Assert.Equal(new object[] { "已阅", 1L }, site.Query($"select RContent, RVisble from Message where MID={mid}")[0]);
-        Assert.DoesNotContain("LinkButton1", Row(b, text));
+        Assert.DoesNotContain("LinkButton1", b.Row(text));
 
-        b.Click(InRow(b, text, "ImageButton1"));
+        b.Click(b.InRow(text, "ImageButton1"));
         Assert.Contains("删除成功", b.Html);
         Assert.Null(site.Scalar($"select MID from Message where MID={mid}"));
     }
@@ -208,7 +199,7 @@ public class AdminATests
     [Fact]
     public void Shuo_PublishDelete()
     {
-        string text = "说说" + Uid();
+        string text = "说说" + Site.Uid();
         var b = site.Admin();
         b.Get("admin/AdminShuo.aspx");
         b.Submit("btnfabu", ("editor_id", "<b>" + text + "</b>"));
@@ -216,7 +207,7 @@ public class AdminATests
         Assert.Equal("本站发布", site.Scalar($"select SDz from Sxin where SContent='<b>{text}</b>'"));
 
         b.Get("admin/AdminShuo.aspx");
-        b.PostBack(InRow(b, text, "LinkBtnDel"));
+        b.PostBack(b.InRow(text, "LinkBtnDel"));
         Assert.DoesNotContain(text, b.Html);
         Assert.Null(site.Scalar($"select SID from Sxin where SContent like '%{text}%'"));
     }

@@ -9,14 +9,6 @@ public class AdminBTests(InstalledSite fixture)
 {
     readonly Site site = fixture.Site;
 
-    // The full name of a grid row's control: the row whose text holds key.
-    static string InRow(Browser b, string key, string control) =>
-        Regex.Match(b.Html, Regex.Escape(key) + ".*?name=\"([^\"]*" + control + ")\"", RegexOptions.Singleline).Groups[1].Value;
-
-    // The __doPostBack target of the first link after key.
-    static string Link(Browser b, string key) =>
-        Regex.Match(b.Html, Regex.Escape(key) + ".*?__doPostBack\\(&#39;([^&]+)&#39;", RegexOptions.Singleline).Groups[1].Value;
-
     string Front() => site.Browser().Get("index.aspx");
 
     [Fact]
@@ -29,7 +21,7 @@ public class AdminBTests(InstalledSite fixture)
         Assert.Contains("htm.aspx?id=77", Front());
 
         b.Get("admin/NavigationAdmin.aspx");
-        b.Click(InRow(b, $"<td>{id}</td>", "ImageButton1"));
+        b.Click(b.InRow($"<td>{id}</td>", "ImageButton1"));
         Assert.Equal("htm.aspx?id=77", b.Fields()["txturl"]);
         Assert.Contains("alert('更新成功')", b.Submit("Button2", ("txtname", "菜单B2"), ("xianshi", "Radioguan")));
         Assert.Equal(1L, site.Scalar($"select Visble from Navigation where NID={id} and Nname='菜单B2'"));
@@ -37,7 +29,7 @@ public class AdminBTests(InstalledSite fixture)
 
         b.Get("admin/NavigationAdmin.aspx");
         Assert.Contains("<td>否</td>", Regex.Match(b.Html, $"<td>{id}</td>.*?</tr>", RegexOptions.Singleline).Value);
-        b.Click(InRow(b, $"<td>{id}</td>", "ImageButton2"));
+        b.Click(b.InRow($"<td>{id}</td>", "ImageButton2"));
         Assert.Contains("alert('删除成功')", b.Html);
         Assert.Null(site.Scalar($"select NID from Navigation where NID={id}"));
     }
@@ -79,14 +71,14 @@ public class AdminBTests(InstalledSite fixture)
         Assert.Contains("shuo.aspx", Front());
         try
         {
-            b.PostBack(Link(b, ">defaults</span>"));
+            b.PostBack(b.LinkAfter(">defaults</span>"));
             Assert.Equal("defaults", site.Scalar("select StyleName from Styles"));
             Assert.Matches(new Regex(">defaults</span>.*?>已开启</a>", RegexOptions.Singleline), b.Html);
             Assert.DoesNotContain("shuo.aspx", Front());
         }
         finally
         {
-            b.PostBack(Link(b, ">Black</span>"));
+            b.PostBack(b.LinkAfter(">Black</span>"));
         }
         Assert.Equal("Black", site.Scalar("select StyleName from Styles"));
     }
@@ -144,14 +136,14 @@ public class AdminBTests(InstalledSite fixture)
         var id = site.Scalar("select DID from DIVS where Title='页面B1'").ToString();
 
         b.Get("admin/html.aspx");
-        b.Click(InRow(b, $"<td>{id}</td>", "ImageButton1"));
+        b.Click(b.InRow($"<td>{id}</td>", "ImageButton1"));
         Assert.Contains("编辑页面", b.Html);
         Assert.Contains("&lt;p&gt;内容B&lt;/p&gt;", b.Html);
         Assert.Contains("alert('更新成功')", b.Submit("Button1", ("txttitle", "页面B2"), ("editor_id", "<p>新内容B</p>")));
         Assert.Equal("<p>新内容B</p>", site.Scalar($"select DIV from DIVS where DID={id} and Title='页面B2'"));
 
         b.Get("admin/html.aspx");
-        b.Click(InRow(b, $"<td>{id}</td>", "ImageButton2"));
+        b.Click(b.InRow($"<td>{id}</td>", "ImageButton2"));
         Assert.Contains("alert('删除成功')", b.Html);
         Assert.Null(site.Scalar($"select DID from DIVS where DID={id}"));
     }

@@ -77,6 +77,18 @@ public class Browser
         return Html = System.Text.Encoding.UTF8.GetString(Body);
     }
 
+    // The grid row (<tr>) that holds text.
+    public string Row(string text) =>
+        Regex.Matches(Html, "<tr.*?</tr>", RegexOptions.Singleline).First(m => m.Value.Contains(text)).Value;
+
+    // The UniqueID of the control with the given id in the row that holds text (input name or __doPostBack target).
+    public string InRow(string text, string id) =>
+        Regex.Match(Row(text), "([\\w$]+\\$" + id + ")(?=[\"&])").Groups[1].Value;
+
+    // The __doPostBack target of the first link after text.
+    public string LinkAfter(string text) =>
+        Regex.Match(Html, Regex.Escape(text) + ".*?__doPostBack\\((?:'|&#39;)([^'&]+)", RegexOptions.Singleline).Groups[1].Value;
+
     // The full name of the control whose id or name ends with id.
     public string Name(string id)
     {

@@ -10,7 +10,6 @@ public class FrontTests
     public FrontTests(InstalledSite s) => site = s.Site;
 
     static string Now(int minutes = 0) => DateTime.Now.AddMinutes(minutes).ToString("yyyy-MM-dd HH:mm:ss.fff");
-    static string Uid() => Guid.NewGuid().ToString("N")[..8];
 
     int Blog(string title, string content, int did = 0, string tag = null, int minutes = 0)
     {
@@ -20,14 +19,10 @@ public class FrontTests
         return bid;
     }
 
-    // The __doPostBack target of the link that follows text.
-    static string LinkAfter(string html, string text) =>
-        Regex.Match(html, Regex.Escape(text) + @"\s*<a[^>]*__doPostBack\((?:'|&#39;)([^'&]+)").Groups[1].Value;
-
     [Fact]
     public void HomeShowsRecommendedFirstCountsVisitOnceAndDownloads()
     {
-        string top = "荐" + Uid(), plain = "新" + Uid(), file = Uid() + ".txt";
+        string top = "荐" + Site.Uid(), plain = "新" + Site.Uid(), file = Site.Uid() + ".txt";
         Blog(top, "x", did: 1, minutes: -60);
         Blog(plain, "x");
         File.WriteAllText(Path.Combine(site.Root, "myfile", "Share", file), "shared");
@@ -41,16 +36,16 @@ public class FrontTests
         Assert.Equal(visits + 1, (long)site.Scalar("select IPNum from WebIP where ID=1"));
         b.Get("index.aspx");
         Assert.Equal(visits + 1, (long)site.Scalar("select IPNum from WebIP where ID=1"));
-        b.PostBack(LinkAfter(b.Html, file));
+        b.PostBack(b.LinkAfter(file));
         Assert.Equal("shared", b.Html);
     }
 
     [Fact]
     public void BlogSearchFindsTitleAndContentAndPagesByTen()
     {
-        string w = "q" + Uid();
+        string w = "q" + Site.Uid();
         for (int i = 0; i < 6; i++) Blog($"t{i} {w}", "x", minutes: -10 - i);
-        for (int i = 0; i < 5; i++) Blog($"c{i} {Uid()}", $"body {w}");
+        for (int i = 0; i < 5; i++) Blog($"c{i} {Site.Uid()}", $"body {w}");
         var b = site.Browser();
         b.Get($"Blogs.aspx?wd={w}");
         Assert.Equal(10, Regex.Matches(b.Html, "Blogwz.aspx\\?bid=").Count);
@@ -63,7 +58,7 @@ public class FrontTests
     [Fact]
     public void ArticleCountsViewTakesCommentAndOneVote()
     {
-        string title = "文" + Uid(), who = "客" + Uid();
+        string title = "文" + Site.Uid(), who = "客" + Site.Uid();
         int bid = Blog(title, "<p>正文内容</p>", tag: "甲,乙");
         var b = site.Browser();
         b.Get($"Blogwz.aspx?bid={bid}");
@@ -83,7 +78,7 @@ public class FrontTests
     [Fact]
     public void GuestbookTakesOneMessageAnHour()
     {
-        string text = "留言" + Uid();
+        string text = "留言" + Site.Uid();
         var b = site.Browser();
         b.Get("ly.aspx");
         b.Submit("btntijiao", ("txtcontent", text));
@@ -98,7 +93,7 @@ public class FrontTests
     [Fact]
     public void ShuoListsPosts()
     {
-        string text = "说说" + Uid();
+        string text = "说说" + Site.Uid();
         site.Query($"insert into Sxin(SContent,STime,SDz) values('{text}','{Now()}','长沙')");
         Assert.Contains(text, site.Browser().Get("shuo.aspx"));
     }
@@ -106,7 +101,7 @@ public class FrontTests
     [Fact]
     public void AlbumsListFolderAndPictures()
     {
-        string album = "相册" + Uid();
+        string album = "相册" + Site.Uid();
         var dir = Directory.CreateDirectory(Path.Combine(site.Root, "photos", "Share", album));
         File.Copy(Path.Combine(site.Root, "admin", "Files", "images", "gif", "new.gif"), Path.Combine(dir.FullName, "a.gif"));
         var b = site.Browser();
@@ -121,11 +116,11 @@ public class FrontTests
     [Fact]
     public void MusicListsAndDownloads()
     {
-        string song = "歌" + Uid() + ".mp3";
+        string song = "歌" + Site.Uid() + ".mp3";
         File.WriteAllBytes(Path.Combine(site.Root, "music", "Share", song), new byte[] { 1, 2, 3 });
         var b = site.Browser();
         b.Get("musics.aspx");
-        b.PostBack(LinkAfter(b.Html, song));
+        b.PostBack(b.LinkAfter(song));
         Assert.Equal(new byte[] { 1, 2, 3 }, b.Body);
         Assert.Contains("attachment", b.Response.Content.Headers.ContentDisposition.ToString());
     }
@@ -133,7 +128,7 @@ public class FrontTests
     [Fact]
     public void CustomPageShowsItsHtml()
     {
-        string title = "页" + Uid();
+        string title = "页" + Site.Uid();
         site.Query($"insert into DIVS(Title,DIV) values('{title}','<b>自定义</b>')");
         var html = site.Browser().Get($"htm.aspx?id={site.Scalar($"select DID from DIVS where Title='{title}'")}");
         Assert.Contains($"<title>{title}</title>", html);
@@ -158,7 +153,7 @@ public class FrontTests
     [Fact]
     public void MobileListAndArticle()
     {
-        string title = "手机日志" + Uid();
+        string title = "手机日志" + Site.Uid();
         int bid = Blog(title, "<p>手机正文</p>", minutes: 1);
         var b = site.Browser();
         b.Get("m/Blog.aspx");

@@ -51,6 +51,9 @@ public class Site : IDisposable
 
     public Browser Browser() => new Browser(Url);
 
+    // A short unique suffix for test data.
+    public static string Uid() => Guid.NewGuid().ToString("N")[..8];
+
     // Logged in as the installed admin.
     public Browser Admin()
     {

@@ -9,7 +9,6 @@ public class WeiboTests
     readonly Site site;
     public WeiboTests(InstalledSite f) { site = f.Site; }
 
-    static string Uid() => Guid.NewGuid().ToString("N")[..8];
 
     string Outbox => File.Exists(Path.Combine(site.Root, "App_Data", "weibo-outbox.txt")) ? File.ReadAllText(Path.Combine(site.Root, "App_Data", "weibo-outbox.txt")) : "";
 
@@ -27,7 +26,7 @@ public class WeiboTests
     {
         b.Get("admin/Tencent.aspx");
         Assert.Matches("^http://open.t.qq.com/cgi-bin/authorize\\?oauth_token=[0-9a-f]{32}$", RedirectOf(b, "btnqqhao"));
-        b.Get("admin/Tencent.aspx?oauth_verifier=" + Uid());
+        b.Get("admin/Tencent.aspx?oauth_verifier=" + Site.Uid());
         return (string)site.Scalar("select QQ from QQWEIBO where KID=1");
     }
 
@@ -57,7 +56,7 @@ public class WeiboTests
         Assert.Contains("btnpz", b.Html);
         // without the request token of this session the verifier binds nothing new
         var other = site.Admin();
-        other.Get("admin/Tencent.aspx?oauth_verifier=" + Uid());
+        other.Get("admin/Tencent.aspx?oauth_verifier=" + Site.Uid());
         Assert.Equal(name, site.Scalar("select QQ from QQWEIBO where KID=1"));
     }
 
@@ -101,12 +100,12 @@ public class WeiboTests
         {
             Sync(b, "Tencent.aspx", on ? 1 : 2, on ? 1 : 2);
             Sync(b, "sina.aspx", on ? 1 : 2, on ? 1 : 2);
-            var title = "微博日志" + Uid();
+            var title = "微博日志" + Site.Uid();
             b.Get("admin/addBlog.aspx");
             b.Submit("btnadd", ("txtTitle", title), ("editor_id", "<p>正文</p>"));
             Assert.Contains("添加成功", b.Html);
             var bid = site.Scalar($"select BID from Blog where BTitle='{title}'");
-            var shuo = "微博说说" + Uid();
+            var shuo = "微博说说" + Site.Uid();
             b.Get("admin/AdminShuo.aspx");
             b.Submit("btnfabu", ("editor_id", "<p>" + shuo + "&nbsp;</p>"));
             Assert.Contains("发布成功", b.Html);
