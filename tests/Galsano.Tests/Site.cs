@@ -82,6 +82,7 @@ public class Site : IDisposable
     public void Dispose()
     {
         try { Process.Start("kill", "-TERM " + proc.Id).WaitForExit(); proc.WaitForExit(10000); } catch { }
+        try { Directory.Delete(Path.GetDirectoryName(Root), true); } catch { }
     }
 
     static int FreePort()
