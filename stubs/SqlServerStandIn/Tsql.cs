@@ -114,8 +114,6 @@ static class Tsql
         if (t.K != K.Word || !StatementWords.Any(t.Is)) return false;
         Tok prev = cur[cur.Count - 1], first = cur[0];
         if ((t.Is("DELETE") || t.Is("UPDATE") || t.Is("INSERT")) && (prev.Is("ON") || prev.Is("FOR") || prev.Is("OF") || prev.Sym(","))) return false; // ON DELETE CASCADE, FOR INSERT, UPDATE
-        if (first.Is("WITH") && prev.Sym(")")) return false;                                         // WITH x AS (...) SELECT
-        if (t.Is("SELECT") && (prev.Is("AS") || prev.Is("UNION") || prev.Is("ALL") || prev.Is("EXCEPT") || prev.Is("INTERSECT"))) return false;
         if (t.Is("SET") && first.Is("UPDATE") && !cur.Any(x => x.Is("SET"))) return false;          // UPDATE t SET ...
         if (t.Is("SELECT") && first.Is("INSERT") && !cur.Any(x => x.Is("VALUES"))) return false;    // INSERT INTO t SELECT ...
         if (first.Is("ALTER") && (t.Is("DROP") || (t.Is("ALTER") && next != null && next.Is("COLUMN")))) return false;
@@ -141,7 +139,7 @@ static class Tsql
         return s;
     }
 
-    /// <summary>Token-level rewrite: drops dbo., maps @@IDENTITY/SCOPE_IDENTITY/GETDATE/ISNULL/LEN, TOP n → LIMIT n, WITH (NOLOCK).</summary>
+    /// <summary>Token-level rewrite: drops dbo., maps @@IDENTITY, TOP n → LIMIT n.</summary>
     static string Render(List<Tok> st, int from, int to)
     {
         var sb = new StringBuilder();
@@ -173,15 +171,6 @@ static class Tsql
                 continue;
             }
             if (t.K == K.Var && t.T.Equals("@@IDENTITY", StringComparison.OrdinalIgnoreCase)) { Emit("last_insert_rowid()"); continue; }
-            if (t.K == K.Var && t.T.Equals("@@ROWCOUNT", StringComparison.OrdinalIgnoreCase)) { Emit("changes()"); continue; }
-            if (t.Is("SCOPE_IDENTITY")) { Emit("last_insert_rowid"); continue; }
-            if (t.Is("ISNULL")) { Emit("ifnull"); continue; }
-            if (t.Is("LEN")) { Emit("length"); continue; }
-            if (t.Is("GETDATE") && i + 2 < to && st[i + 1].Sym("(") && st[i + 2].Sym(")"))
-            {
-                Emit("strftime('%Y-%m-%d %H:%M:%f','now','localtime')"); i += 2; continue;
-            }
-            if (t.Is("WITH") && i + 3 < to && st[i + 1].Sym("(") && st[i + 2].Is("NOLOCK") && st[i + 3].Sym(")")) { i += 3; continue; }
             Emit(t.K == K.Id ? Q(t.T) : t.T);
         }
         if (limits.TryGetValue(0, out string top)) Emit("LIMIT " + top);
