@@ -219,11 +219,7 @@ namespace Galsano
             }
             try
             {
-                //经配置API保存: Mono下直接改写Web.config会重启应用并中断本次请求
-                using (ConfigurationOperator config = new ConfigurationOperator())
-                {
-                    config.SetAppSetting("ConnectionString", xmldoc.SelectSingleNode("//appSettings/add[@key='ConnectionString']").Attributes["value"].Value);
-                }
+                xmldoc.Save(path);//保存修改后的XML文档 
                 btnanzhuang.Enabled = true;
                 btnpz.Enabled = false;
             }

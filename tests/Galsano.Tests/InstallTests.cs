@@ -22,6 +22,7 @@ public class InstallTests : IClassFixture<InstallTests.Fresh>
         Assert.Contains("txthost", b.Html);
         b.Submit("btnpz", ("txthost", $"127.0.0.1,{site.DbPort}"), ("txtdbname", "blog"), ("txtdbuser", "sa"), ("txtdbpass", "x"));
         Assert.Contains($"Data Source=127.0.0.1,{site.DbPort};Initial Catalog=blog", File.ReadAllText(Path.Combine(site.Root, "Web.config")));
+        site.AwaitSettings();
         b.Submit("btnanzhuang", ("txtUserName", "boss"), ("txtUserPass", "s3cret"));
         Assert.Contains("安装完成", b.Html);
         Assert.Equal("s3cret", site.Scalar("select Password from Users where UName='boss'"));
@@ -30,6 +31,8 @@ public class InstallTests : IClassFixture<InstallTests.Fresh>
         Assert.Equal("李明博客", site.Scalar("select WebName from WebInfos where WID=1"));
         Assert.Equal("Black", site.Scalar("select StyleName from Styles where SID=1"));
         Assert.Equal("原创日志", site.Scalar("select TName from BlogType"));
+        site.Restart();
+        Assert.Contains("李明博客", site.Browser().Get("index.aspx"));
     }
 
     [Fact]

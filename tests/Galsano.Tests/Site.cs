@@ -11,7 +11,8 @@ public class Site : IDisposable
     public static readonly string Repo = FindRepo();
     public readonly string Root, Data, Url;
     public readonly int DbPort;
-    readonly Process proc;
+    readonly ProcessStartInfo psi;
+    Process proc;
 
     public Site()
     {
@@ -22,18 +23,43 @@ public class Site : IDisposable
         int port = FreePort();
         DbPort = FreePort();
         Url = $"http://127.0.0.1:{port}/";
-        var psi = new ProcessStartInfo("bash", $"\"{Path.Combine(Repo, "start.sh")}\"") { RedirectStandardOutput = true };
+        psi = new ProcessStartInfo("bash", $"\"{Path.Combine(Repo, "start.sh")}\"") { RedirectStandardOutput = true };
         psi.Environment["PORT"] = port.ToString();
         psi.Environment["DB_PORT"] = DbPort.ToString();
         psi.Environment["FCGI_PORT"] = FreePort().ToString();
         psi.Environment["SITE"] = Root;
         psi.Environment["DATA"] = Data;
+        Start();
+    }
+
+    void Start()
+    {
         proc = Process.Start(psi);
         using var http = new HttpClient();
-        for (var until = DateTime.Now.AddMinutes(2); ; Thread.Sleep(500))
+        Until(() => http.GetAsync(Url + "Installs.aspx").Result.IsSuccessStatusCode);
+    }
+
+    // Stops start.sh and runs it again on the same site folder and data.
+    public void Restart()
+    {
+        Stop();
+        Start();
+    }
+
+    // Saving Web.config reloads the application; waits until it has the new connection string.
+    public void AwaitSettings()
+    {
+        using var http = new HttpClient();
+        Until(() => !http.GetAsync(Url + "index.aspx").Result.Content.ReadAsStringAsync().Result.Contains("ConnectionString property has not been initialized"));
+    }
+
+    static void Until(Func<bool> done)
+    {
+        for (var until = DateTime.Now.AddMinutes(2); ; Thread.Sleep(300))
         {
-            try { http.GetAsync(Url + "Installs.aspx").Result.EnsureSuccessStatusCode(); break; }
+            try { if (done()) return; }
             catch when (DateTime.Now < until) { }
+            if (DateTime.Now > until) throw new TimeoutException("site not ready");
         }
     }
 
@@ -44,6 +70,7 @@ public class Site : IDisposable
         b.Get("Install.aspx");
         b.Submit("button");
         b.Submit("btnpz", ("txthost", $"127.0.0.1,{site.DbPort}"), ("txtdbname", "blog"), ("txtdbuser", "sa"), ("txtdbpass", "x"));
+        site.AwaitSettings();
         b.Submit("btnanzhuang", ("txtUserName", "admin"), ("txtUserPass", "admin888"));
         if (!b.Html.Contains("安装完成")) throw new Exception("install failed: " + b.Html);
         return site;
@@ -79,9 +106,14 @@ public class Site : IDisposable
 
     public object Scalar(string sql) => Query(sql).FirstOrDefault()?[0];
 
-    public void Dispose()
+    void Stop()
     {
         try { Process.Start("kill", "-TERM " + proc.Id).WaitForExit(); proc.WaitForExit(10000); } catch { }
+    }
+
+    public void Dispose()
+    {
+        Stop();
         try { Directory.Delete(Path.GetDirectoryName(Root), true); } catch { }
     }
 
