@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Blogwz.aspx.cs" Inherits="Galsano.Blogwz" %>
+<%@ Page Language="C#" AutoEventWireup="true" ValidateRequest="false" CodeBehind="Blogwz.aspx.cs" Inherits="Galsano.Blogwz" %>
 <!DOCTYPE html>
 <html>
 <head><meta charset="utf-8" /><title><%= titles() %></title></head>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ly.aspx.cs" Inherits="Galsano.ly" %>
+<%@ Page Language="C#" AutoEventWireup="true" ValidateRequest="false" CodeBehind="ly.aspx.cs" Inherits="Galsano.ly" %>
 <!DOCTYPE html>
 <html>
 <head><meta charset="utf-8" /><title>留言</title></head>

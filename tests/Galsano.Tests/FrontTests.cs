@@ -65,8 +65,9 @@ public class FrontTests
         Assert.Contains("<p>正文内容</p>", b.Html);
         Assert.Contains("blogs.aspx?wd=%e4%b9%99", b.Html.ToLower());
         Assert.Equal(1L, site.Scalar($"select Liu from BlogW where BID={bid}"));
-        b.Submit("btnR", ("txtName", who), ("txtContent", "说得好"));
-        Assert.Contains(who, b.Html);
+        b.Submit("btnR", ("txtName", who + "<y"), ("txtContent", "说得好<b>"));
+        Assert.Contains(who + " y", b.Html);
+        Assert.Equal(new object[] { who + " y", "说得好 b " }, site.Query($"select RAuthor,RContent from BlogR where BID={bid}")[0]);
         Assert.Contains("暂未回复", b.Html);
         b.PostBack(b.Name("linkBtnding"));
         Assert.Contains("我顶(1)", b.Html);
@@ -78,16 +79,16 @@ public class FrontTests
     [Fact]
     public void GuestbookTakesOneMessageAnHour()
     {
-        string text = "留言" + Site.Uid();
+        string text = "留言" + Site.Uid(), stored = text + " b 粗  b ";
         var b = site.Browser();
         b.Get("ly.aspx");
-        b.Submit("btntijiao", ("txtcontent", text));
+        b.Submit("btntijiao", ("txtcontent", text + "<b>粗</b>"));
         Assert.Contains("留言成功", b.Html);
         b.Get("ly.aspx");
-        Assert.Matches(text + "</td><td>[^<]+</td><td>否</td>", b.Html.Replace("\n", "").Replace("\t", ""));
+        Assert.Matches(stored + "</td><td>[^<]+</td><td>否</td>", b.Html.Replace("\n", "").Replace("\t", ""));
         b.Submit("btntijiao", ("txtcontent", text));
         Assert.Contains("请休息1个小时", b.Html);
-        Assert.Equal(1L, site.Scalar($"select count(*) from Message where MContent='{text}'"));
+        Assert.Equal(1L, site.Scalar($"select count(*) from Message where MContent='{stored}'"));
     }
 
     [Fact]
