@@ -49,7 +49,7 @@ namespace FenneTec
         /// </summary>
         public static int add(BlogR r)
         {
-            string sql = "insert into BlogR(BID, RAuthor, RTime, RContent, RIP, RDz, AContent) values(" + r.BID + ",'" + SqlText.Escape(r.RAuthor) + "', '" + r.RTime + "', '" + SqlText.Escape(r.RContent) + "', '" + SqlText.Escape(r.RIP) + "', '" + SqlText.Escape(r.RDz) + "','" + SqlText.Escape(r.AContent) + "')";
+            string sql = "insert into BlogR(BID, RAuthor, RTime, RContent, RIP, RDz, AContent) values(" + r.BID + ",'" + SqlText.Escape(r.RAuthor) + "', '" + r.RTime.ToString("s") + "', '" + SqlText.Escape(r.RContent) + "', '" + SqlText.Escape(r.RIP) + "', '" + SqlText.Escape(r.RDz) + "','" + SqlText.Escape(r.AContent) + "')";
             return SqlHelper.ExecuteNonQuery(sql);
         }
         public static int update(int RID, string AContent)

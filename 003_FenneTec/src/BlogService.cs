@@ -116,7 +116,7 @@ namespace FenneTec
         /// </summary>
         public static int BlogAdd(Blog log)
         {
-            string sql = "insert into Blog(BTitle,BContent,BAuthor,BTime,Burl,TID,DID) values('" + SqlText.Escape(log.BTitle) + "','" + SqlText.Escape(log.BContent) + "','" + SqlText.Escape(log.BAuthor) + "','" + log.BTime + "','" + SqlText.Escape(log.Burl) + "'," + log.TID + "," + log.DID + ") select @@identity";
+            string sql = "insert into Blog(BTitle,BContent,BAuthor,BTime,Burl,TID,DID) values('" + SqlText.Escape(log.BTitle) + "','" + SqlText.Escape(log.BContent) + "','" + SqlText.Escape(log.BAuthor) + "','" + log.BTime.ToString("s") + "','" + SqlText.Escape(log.Burl) + "'," + log.TID + "," + log.DID + ") select @@identity";
             return Convert.ToInt32(SqlHelper.ExecuteScalar(sql));
         }
         /// <summary>

@@ -64,7 +64,7 @@ namespace FenneTec
         public static BlogW get_URL(string url)
         {
             BlogW blogw = null;
-            string sql = "select * from BlogW where Url='" + SqlText.Escape(url) + "'";
+            string sql = "select * from BlogW where cast(Url as varchar(8000))='" + SqlText.Escape(url) + "'";
             SqlDataReader dr = SqlHelper.ExecuteReader(sql);
             if (dr.Read())
             {

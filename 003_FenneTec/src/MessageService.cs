@@ -49,7 +49,7 @@ namespace FenneTec
         /// </summary>
         public static int add(Message mess)
         {
-            string sql = "insert into Message(IP,MContent,MTime) values('" + SqlText.Escape(mess.IP) + "','" + SqlText.Escape(mess.MContent) + "','" + mess.MTime + "')";
+            string sql = "insert into Message(IP,MContent,MTime) values('" + SqlText.Escape(mess.IP) + "','" + SqlText.Escape(mess.MContent) + "','" + mess.MTime.ToString("s") + "')";
             return SqlHelper.ExecuteNonQuery(sql);
         }
 

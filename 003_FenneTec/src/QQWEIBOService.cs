@@ -9,7 +9,7 @@ namespace FenneTec
        public static int add(QQWEIBO qq)
        {
            string str = "insert into dbo.QQWEIBO(KID, KEYNAME, KEYPASS, QQ) values("+qq.KID+", '"+SqlText.Quote(qq.KEYNAME)+"', '"+SqlText.Quote(qq.KEYPASS)+"', '"+SqlText.Quote(qq.QQ)+"')";
-          return Convert.ToInt32( SqlHelper.ExecuteScalar(str));
+          return SqlHelper.ExecuteNonQuery(str);
        }
        //修改
        public static int Update(QQWEIBO qq)

@@ -32,8 +32,8 @@ namespace FenneTec
         /// </summary>
         public static int add(Sxin s)
         {
-            string sql = "insert into Sxin(SContent, STime, SDz) values('" + SqlText.Escape(s.SContent) + "', '" + s.STime + "','" + SqlText.Escape(s.SDz) + "')";
-            return Convert.ToInt32(SqlHelper.ExecuteScalar(sql));
+            string sql = "insert into Sxin(SContent, STime, SDz) values('" + SqlText.Escape(s.SContent) + "', '" + s.STime.ToString("s") + "','" + SqlText.Escape(s.SDz) + "')";
+            return SqlHelper.ExecuteNonQuery(sql);
         }
         /// <summary>
         /// 根据SID删除一个指定的随笔
