@@ -25,7 +25,7 @@ namespace Galsano
                 }
                 catch (Exception)
                 {
-                    Response.Write("<script>alert('对不起,请您不要尝试破坏程序');document.location.replace(location.href);</script>");
+                    Response.Write("<script>alert('对不起,请您不要尝试破坏程序')</script>");
                 }
             }
             loaduc();
@@ -132,10 +132,10 @@ namespace Galsano
             lblCurrentPage.Text = currentpage.ToString();
             //判断是否是第一页,是则设置为不可见
             if (!obj.IsFirstPage)
-                lnkPrev.NavigateUrl = Request.CurrentExecutionFilePath +"?wd="+ Request.QueryString["wd"] + "&Page=" + Convert.ToString(currentpage - 1);
+                lnkPrev.NavigateUrl = Request.CurrentExecutionFilePath +"?wd="+ Server.UrlEncode(Request.QueryString["wd"]) + "&Page=" + Convert.ToString(currentpage - 1);
             //是否是最后一页,是则设置下一页按钮不可见
             if (!obj.IsLastPage)
-                lnkNext.NavigateUrl = Request.CurrentExecutionFilePath +"?wd="+Request.QueryString["wd"]+ "&Page=" + Convert.ToString(currentpage + 1);
+                lnkNext.NavigateUrl = Request.CurrentExecutionFilePath +"?wd="+Server.UrlEncode(Request.QueryString["wd"])+ "&Page=" + Convert.ToString(currentpage + 1);
             Data_Blog.DataSource = obj;
             Data_Blog.DataBind();
         }

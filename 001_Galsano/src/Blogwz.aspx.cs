@@ -26,7 +26,7 @@ namespace Galsano
                 }
                 catch (Exception)
                 {
-                    Response.Write("<script>alert('对不起,请您不要尝试破坏程序');document.location.replace(location.href);</script>");
+                    Response.Write("<script>alert('对不起,请您不要尝试破坏程序')</script>");
                 }
 
             }
@@ -93,6 +93,10 @@ namespace Galsano
 
                 }
             }
+            else
+            {
+                html.InnerHtml = b.BContent + "<br /><br /><br /><p>&nbsp;&nbsp;&nbsp;&nbsp;关键字:暂无数据</p>" + script;
+            }
             lbltitle.Text = b.BTitle;
             lbltime.Text = b.BTime.ToString();
             lblurl.Text = b.Burl;
@@ -121,7 +125,7 @@ namespace Galsano
             }
             catch (Exception)
             {
-                Response.Write("<script>alert('对不起,请您不要尝试破坏程序');document.location.replace(location.href);</script>");
+                Response.Write("<script>alert('对不起,请您不要尝试破坏程序')</script>");
             }
             return title;
         }
@@ -242,8 +246,8 @@ namespace Galsano
                 moder.RContent = lchar2.Replace("'", " ");
                 moder.RTime = DateTime.Now;
                 moder.BID = Convert.ToInt32(Request.QueryString["bid"]);
-                moder.RIP = IP.Value;
-                moder.RDz = IPdz.Value;
+                moder.RIP = Server.HtmlEncode(IP.Value);
+                moder.RDz = Server.HtmlEncode(IPdz.Value);
                 moder.AContent = "";
                 int addR = BlogRManager.add(moder);
                 if (addR > 0)

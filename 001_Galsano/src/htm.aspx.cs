@@ -22,7 +22,7 @@ namespace Galsano
                 }
                 catch (Exception ex)
                 {
-                    Response.Write("<script>alert('对不起,请您不要尝试破坏程序');document.location.replace(location.href);</script>");
+                    Response.Write("<script>alert('对不起,请您不要尝试破坏程序')</script>");
                 }
             }
 
@@ -48,7 +48,7 @@ namespace Galsano
             }
             else
             {
-                Response.Write("<script>alert('加载页面失败,请检查数据库');document.location.replace(location.href);</script>");
+                Response.Write("<script>alert('加载页面失败,请检查数据库')</script>");
             }
         }
 
@@ -67,12 +67,12 @@ namespace Galsano
                 }
                 else
                 {
-                    Response.Write("<script>alert('加载页面失败,请检查数据库');document.location.replace(location.href);</script>");
+                    Response.Write("<script>alert('加载页面失败,请检查数据库')</script>");
                 }
             }
             catch (Exception ex)
             {
-                Response.Write("<script>alert('对不起,请您不要尝试破坏程序');document.location.replace(location.href);</script>");
+                Response.Write("<script>alert('对不起,请您不要尝试破坏程序')</script>");
 
             }
             return str;

@@ -101,9 +101,9 @@ namespace Galsano
                     Response.Flush();
                     Response.End();
                 }
-                catch (Exception ex)
+                catch (Exception ex) when (!(ex is System.Threading.ThreadAbortException))
                 {
-                    Response.Write(ex);
+                    Response.Write("<script>alert('对不起,文件下载失败')</script>");
                 }
             }
         }

@@ -65,8 +65,9 @@ public class FrontTests
         Assert.Contains("<p>正文内容</p>", b.Html);
         Assert.Contains("blogs.aspx?wd=%e4%b9%99", b.Html.ToLower());
         Assert.Equal(1L, site.Scalar($"select Liu from BlogW where BID={bid}"));
-        b.Submit("btnR", ("txtName", who + "<y"), ("txtContent", "说得好<b>"));
+        b.Submit("btnR", ("txtName", who + "<y"), ("txtContent", "说得好<b>"), ("IPdz", "<b>长沙</b>"));
         Assert.Contains(who + " y", b.Html);
+        Assert.Contains("&lt;b&gt;长沙", b.Html);
         Assert.Equal(new object[] { who + " y", "说得好 b " }, site.Query($"select RAuthor,RContent from BlogR where BID={bid}")[0]);
         Assert.Contains("暂未回复", b.Html);
         b.PostBack(b.Name("linkBtnding"));
@@ -74,6 +75,7 @@ public class FrontTests
         b.PostBack(b.Name("LinkBtncai"));
         Assert.Contains("已经顶/踩操作过一次", b.Html);
         Assert.Equal(new object[] { 1L, 0L }, site.Query($"select Tops,Ons from Blog where BID={bid}")[0]);
+        Assert.Contains("<p>无浏览记录</p>", b.Get($"Blogwz.aspx?bid={Blog(title + "无", "<p>无浏览记录</p>")}"));
     }
 
     [Fact]
@@ -134,6 +136,7 @@ public class FrontTests
         var html = site.Browser().Get($"htm.aspx?id={site.Scalar($"select DID from DIVS where Title='{title}'")}");
         Assert.Contains($"<title>{title}</title>", html);
         Assert.Contains("<b>自定义</b>", html);
+        Assert.DoesNotContain("location.replace(location.href)", site.Browser().Get("htm.aspx?id=0"));
     }
 
     [Fact]

@@ -24,7 +24,7 @@ namespace Galsano.m
                 }
                 catch (Exception)
                 {
-                    Response.Write("<script>alert('对不起,请您不要尝试破坏程序');document.location.replace(location.href);</script>");
+                    Response.Write("<script>alert('对不起,请您不要尝试破坏程序')</script>");
                 }
             }
         }

@@ -22,7 +22,7 @@ namespace Galsano.m
                 }
                 catch (Exception)
                 {
-                    Response.Write("<script>alert('对不起,请您不要尝试破坏程序');document.location.replace(location.href);</script>");
+                    Response.Write("<script>alert('对不起,请您不要尝试破坏程序')</script>");
                 }
             }
         }
@@ -41,7 +41,7 @@ namespace Galsano.m
             }
             catch (Exception)
             {
-                Response.Write("<script>alert('对不起,请您不要尝试破坏程序');document.location.replace(location.href);</script>");
+                Response.Write("<script>alert('对不起,请您不要尝试破坏程序')</script>");
             }
             return BelmeRo.BlogManager.BlogBID(bid).BTitle;
         }
