@@ -171,13 +171,25 @@ namespace Galsano
 
         protected void btnanzhuang_Click(object sender, EventArgs e)
         {
-            BelmeRo.InstallManager.to(txtUserName.Text.Trim(), txtUserPass.Text.Trim());
+            BelmeRo.InstallManager.to(txtUserName.Text.Trim(), CommBase.PassHash(txtUserPass.Text.Trim(), null));
             Panel2.Visible = false;
             Label1.Visible = true;
         }
 
         protected void btnpz_Click(object sender, EventArgs e)
         {
+            //网站已安装(数据库可用)时不能再修改数据库配置
+            try
+            {
+                if (WebInfoManager.get() != null)
+                {
+                    Response.Write("<script>alert('网站已经安装,不能再修改数据库配置')</script>");
+                    return;
+                }
+            }
+            catch (Exception)
+            {
+            }
             string path = Server.MapPath("Web.config");
             string attribute;
             XmlDocument xmldoc = new XmlDocument();
@@ -187,17 +199,17 @@ namespace Galsano
             }
             catch
             {
-                Response.Write("");
+                Response.Write("<script>alert('读文件时错误,请检查 Web.config 文件是否存在!')</script>");
                 return;
             }
 
             XmlNodeList Xmlnode = xmldoc.DocumentElement.ChildNodes;
-            foreach (XmlElement xe in Xmlnode)
+            foreach (XmlNode xe in Xmlnode)
             {
                 if (xe.Name == "appSettings")
                 {
 
-                    XmlNodeList nodelist = xe.ChildNodes;
+                    XmlNodeList nodelist = xe.SelectNodes("add");
                     if (nodelist.Count > 0)
                     {
                         //循环遍历<appSettings>节点下的所有子节点 

@@ -35,6 +35,7 @@ public class AdminATests
     public void Login_RefusesWrongPasswordAndUnknownUser_ReturnsToUrl_Logout()
     {
         var b = site.Browser();
+        b.Cookies.Add(new Uri(site.Url), new System.Net.Cookie("zx_user", "admin"));
         b.Get("admin/BlogType.aspx");
         Assert.Contains("admin/index.aspx?url=", b.Page.ToString());
         b.Submit("btndl", ("txtname", "admin"), ("txtPass", "wrong"));

@@ -90,6 +90,9 @@ public class AdminBTests(InstalledSite fixture)
         b.Get("admin/MyInfo.aspx");
         Assert.Contains("对不起,性别只能输入男和女", b.Submit("btntijiao", ("txtsex", "未知")));
         b.Get("admin/MyInfo.aspx");
+        Assert.Contains("请选择jpg", b.Submit("btnUpdate"));
+        Assert.Contains("请选择jpg", b.Upload("btnUpdate", "File", "touxiangB.aspx", [1]));
+        Assert.False(File.Exists(Path.Combine(site.Root, "admin", "image", "touxiangB.aspx")));
         b.Upload("btnUpdate", "File", "touxiangB.png", [137, 80, 78, 71]);
         Assert.Equal(new byte[] { 137, 80, 78, 71 }, File.ReadAllBytes(Path.Combine(site.Root, "admin", "image", "touxiangB.png")));
         b.Submit("btntijiao", ("txtFullName", "张三B"), ("txtsex", "女"), ("txtqq", "12345"));
@@ -123,7 +126,7 @@ public class AdminBTests(InstalledSite fixture)
         {
             b.Submit("btntijiao", ("txtPass", "newB1"), ("txtNewPass", "admin888"), ("txtNewPass2", "admin888"));
         }
-        Assert.Equal("admin888", site.Scalar("select Password from Users where UName='admin'"));
+        Assert.EndsWith("main.aspx", site.Admin().Page.AbsolutePath);
     }
 
     [Fact]

@@ -59,11 +59,14 @@ public class FilesTests(InstalledSite fixture)
         Assert.DoesNotContain("alt=\"Share\"", b.Html);
         UploadFile(b, "a.txt", Encoding.UTF8.GetBytes("hello"));
         Assert.Equal("hello", File.ReadAllText(Disk("browse/a.txt")));
+        Assert.Contains("parent.uploaderror(", Frame(b, "upload.aspx").Upload(null, "file1", "a.aspx", [1]));
+        Assert.False(File.Exists(Disk("browse/a.aspx")));
         Open(b, "a.txt");
         Assert.Contains("getUpdate('操作成功", Frame(b, "EditFile.aspx").Submit("btnqd", ("txtName", "b.txt")));
         Assert.True(File.Exists(Disk("browse/b.txt")) && !File.Exists(Disk("browse/a.txt")));
         b.Click("UploadButton");
         Assert.NotEqual("", Item(b, "browse"));
+        Assert.Contains("您还没有选择文件", b.Click("DownloadButton"));
         b.Click("UploadButton");
         Assert.NotEqual("", Item(b, "Share"));
     }
@@ -77,13 +80,15 @@ public class FilesTests(InstalledSite fixture)
         Open(b, "src");
         UploadFile(b, "c.txt", [1, 2, 3]);
         UploadFile(b, "m.txt", [4]);
+        UploadFile(b, "n", [5]);
         Open(b, "c.txt");
+        Open(b, "n");
         b.Click("CopyButton");
         b.Click("UploadButton");
         Open(b, "dst");
         b.Click("imgplaster");
         Assert.NotEqual("", Item(b, "c.txt"));
-        Assert.True(File.Exists(Disk("paste/src/c.txt")) && File.Exists(Disk("paste/dst/c.txt")));
+        Assert.True(File.Exists(Disk("paste/src/c.txt")) && File.Exists(Disk("paste/dst/c.txt")) && File.Exists(Disk("paste/dst/n")));
 
         b.Click("UploadButton");
         Open(b, "src");

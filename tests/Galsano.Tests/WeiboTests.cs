@@ -115,5 +115,12 @@ public class WeiboTests
                 Assert.Equal(on, Regex.IsMatch(Outbox, $"(?m)^{w}\t{shuo}\r?$"));
             }
         }
+        site.Query("delete from QQWEIBO_Config where ID=2");
+        try
+        {
+            b.Get("admin/addBlog.aspx");
+            Assert.Contains("alert('添加成功')", b.Submit("btnadd", ("txtTitle", "无配置" + Site.Uid()), ("editor_id", "<p>正文</p>")));
+        }
+        finally { site.Query("insert into QQWEIBO_Config(ID,RID,SID) values(2,2,2)"); }
     }
 }

@@ -58,9 +58,12 @@ namespace Galsano.Base
             string data = "http://www.ip138.com/ips.asp?ip="+strIP;
             System.Uri url = new System.Uri(data);
             WebRequest wrq = WebRequest.Create(url);
-            Stream stream = wrq.GetResponse().GetResponseStream();
-            StreamReader sr = new StreamReader(stream, Encoding.Default);
-            string all = sr.ReadToEnd(); //读取网站的数据
+            string all;
+            using (WebResponse wrs = wrq.GetResponse())
+            using (StreamReader sr = new StreamReader(wrs.GetResponseStream(), Encoding.Default))
+            {
+                all = sr.ReadToEnd(); //读取网站的数据
+            }
             
             
             all = all.Substring(all.IndexOf("本站主数据") + 6);
@@ -78,7 +81,7 @@ namespace Galsano.Base
         {
             MD5 md5 = new MD5CryptoServiceProvider();
             byte[] result = md5.ComputeHash(System.Text.Encoding.Default.GetBytes(strText));
-            return System.Text.Encoding.Default.GetString(result);
+            return BitConverter.ToString(result).Replace("-", "");
         }
 
         public static string MD5Decrypt(string strText)
@@ -89,6 +92,14 @@ namespace Galsano.Base
         }
         #endregion
 
+        /// <summary>
+        /// 密码的加盐哈希(PBKDF2),存为 盐(16位)+哈希;stored为已存的密码时用它的盐,为null时生成新盐
+        /// </summary>
+        public static string PassHash(string pass, string stored)
+        {
+            Rfc2898DeriveBytes kdf = stored != null && stored.Length == 44 ? new Rfc2898DeriveBytes(pass, Convert.FromBase64String(stored.Substring(0, 16)), 10000) : new Rfc2898DeriveBytes(pass, 12, 10000);
+            return Convert.ToBase64String(kdf.Salt) + Convert.ToBase64String(kdf.GetBytes(21));
+        }
 
         #region "DES加密字符串"
         //DES加密字符串
@@ -172,15 +183,15 @@ namespace Galsano.Base
             }
             catch
             {
-                info = "";
+                return "读文件时错误,请检查 Web.config 文件是否存在!";
             }
 
             XmlNodeList Nodelist = doc.DocumentElement.ChildNodes;
-            foreach (XmlElement node in Nodelist)
+            foreach (XmlNode node in Nodelist)
             {
                 if (node.Name == "appSettings")
                 {
-                    XmlNodeList list = node.ChildNodes;
+                    XmlNodeList list = node.SelectNodes("add");
                     if (list.Count > 0)
                     {
                         foreach (XmlElement nodec in list)

@@ -29,6 +29,7 @@ namespace Galsano.admin
             int target = SxinManager.add(list);
             if (target > -1)
             {
+                string info = "发布成功";
                 try
                 {
                     //腾讯
@@ -47,7 +48,7 @@ namespace Galsano.admin
                 }
                 catch (Exception)
                 {
-                    Response.Write("<script>alert('发布成功,腾讯微博同步失败');document.location.replace(location.href);</script>");
+                    info += ",腾讯微博同步失败";
                 }
 
                 try
@@ -67,10 +68,10 @@ namespace Galsano.admin
                 }
                 catch (Exception)
                 {
-                    Response.Write("<script>alert('发布成功,新浪微博同步失败');document.location.replace(location.href);</script>");
+                    info += ",新浪微博同步失败";
                 }
 
-                Response.Write("<script>alert('发布成功');document.location.replace(location.href);</script>");     
+                Response.Write("<script>alert('" + info + "');document.location.replace(location.href);</script>");     
             }
         }
         protected void GridView_shuo_RowDataBound(object sender, GridViewRowEventArgs e)

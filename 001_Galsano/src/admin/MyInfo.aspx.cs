@@ -65,7 +65,7 @@ namespace Galsano.admin
             try
             {
                 int length = fileName.LastIndexOf("\\") + 1;
-                string name = fileName.Substring(length, fileName.Length - length);
+                string name = Path.GetFileName(fileName.Substring(length, fileName.Length - length));
                 return (name);
             }
             catch (Exception)
@@ -89,7 +89,12 @@ namespace Galsano.admin
         protected void btnUpdate_Click(object sender, EventArgs e)
         {
             HttpPostedFile file = File.PostedFile;
-
+            //只允许上传图片
+            if (file == null || !System.Text.RegularExpressions.Regex.IsMatch(GetExtension(file.FileName), @"\.(jpg|jpeg|gif|png|bmp)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+            {
+                Response.Write("<script>alert('对不起,请选择jpg、jpeg、gif、png或bmp格式的图片')</script>");
+                return;
+            }
             string _url = this.Fileurl() + "/image/" + GetExtension(file.FileName);
             file.SaveAs(_url);
             Image.ImageUrl = "\\admin\\image\\" + GetExtension(file.FileName);
@@ -135,6 +140,7 @@ namespace Galsano.admin
             {
                 info = "操作失败,程序出错,请联系作者";
             }
+            Response.Write("<script>alert('" + info + "')</script>");
 
         }
 

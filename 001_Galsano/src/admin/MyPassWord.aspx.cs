@@ -23,11 +23,11 @@ namespace Galsano.admin
         protected void btntijiao_Click(object sender, EventArgs e)
         {
 
-            if (txtPass.Text.Trim() == Password())
+            if (Galsano.Base.CommBase.PassHash(txtPass.Text.Trim(), Password()) == Password())
             {
                 if (txtNewPass.Text.Trim() == txtNewPass2.Text.Trim())
                 {
-                    int a = BelmeRo.UserManager.Pass(Touser().UName, txtNewPass.Text.Trim());
+                    int a = BelmeRo.UserManager.Pass(Touser().UName, Galsano.Base.CommBase.PassHash(txtNewPass.Text.Trim(), null));
                     if (a > 0)
                     {
                         lbltishi.Text = "更新成功";
@@ -36,6 +36,10 @@ namespace Galsano.admin
                         cookie.Value = null;
                         HttpContext.Current.Response.Cookies.Add(cookie);
                         Response.Redirect("index.aspx?url=MyPassWord.aspx");
+                    }
+                    else
+                    {
+                        lbltishi.Text = "更新失败";
                     }
                 }
                 else 

@@ -140,6 +140,7 @@ namespace Galsano.admin
                     bw.Liu = 0;
                     bw.Url = txtWeiUrl.Text.Trim();
                     BelmeRo.BlogWManager.add(bw);
+                    string info = "添加成功";
                     #region 同步到腾讯微博
                     try
                     {
@@ -159,7 +160,7 @@ namespace Galsano.admin
                     }
                     catch (Exception ex)
                     {
-                        Response.Write("<script>alert('添加成功,微博同步失败');document.location.replace(location.href);</script>");
+                        info += ",腾讯微博同步失败";
                     }
                     #endregion
 
@@ -167,7 +168,7 @@ namespace Galsano.admin
                     try
                     {
                         GalsanoModel.QQWEIBO_Config c = BelmeRo.QQWEIBO_ConfigManager.get(2);
-                        if (c.RID == 1)
+                        if (c != null && c.RID == 1)
                         {
                             GalsanoModel.QQWEIBO q = BelmeRo.QQWEIBOManager.get(2);
                             if (q != null)
@@ -183,10 +184,10 @@ namespace Galsano.admin
                     }
                     catch (Exception)
                     {
-                        throw;
+                        info += ",新浪微博同步失败";
                     }
                     #endregion
-                    Response.Write("<script>alert('添加成功');document.location.replace(location.href);</script>");
+                    Response.Write("<script>alert('" + info + "');document.location.replace(location.href);</script>");
                 }
                 else
                 {

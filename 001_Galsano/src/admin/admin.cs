@@ -6,6 +6,7 @@ using GalsanoModel;
 using BelmeRo;
 using QWeiboSDK;
 using System.Web;
+using System.Web.Security;
 using Galsano.Base;
 using System.Text.RegularExpressions;
 
@@ -31,11 +32,24 @@ namespace Galsano.admin
         {
 
             String url = Request.Url.AbsoluteUri;
-            if (System.Web.HttpContext.Current.Request.Cookies["zx_user"] == null)
+            if (LoginName() == null)
             {
 
-                Response.Redirect("../admin/index.aspx?url=" + url);
+                Response.Redirect("../admin/index.aspx?url=" + Server.UrlEncode(url));
 
+            }
+        }
+
+        //登录cookie中签名的票据里的用户名,没有或无效时为null
+        public static string LoginName()
+        {
+            try
+            {
+                return FormsAuthentication.Decrypt(HttpContext.Current.Request.Cookies["zx_user"].Value).Name;
+            }
+            catch (Exception)
+            {
+                return null;
             }
         }
 
@@ -52,13 +66,14 @@ namespace Galsano.admin
             {
                 HttpCookie cookie1 = HttpContext.Current.Request.Cookies["zx_user"];
                 cookie1.Expires = DateTime.Now.AddHours(1);
-                string name = cookie1.Value.ToString();
+                HttpContext.Current.Response.Cookies.Add(cookie1);
+                string name = LoginName();
                 user = UserManager.get(name);
                 getMian();
             }
             else
             {
-                Response.Redirect("../admin/index.aspx?url=" + url);
+                Response.Redirect("../admin/index.aspx?url=" + Server.UrlEncode(url));
             }
 
             return user;

@@ -14,10 +14,10 @@ namespace Galsano.admin
         {
             if (!IsPostBack)
             {
-                if (HttpContext.Current.Request.Cookies["zx_user"] != null)
+                if (admin.LoginName() != null)
                 {
                     string url = Convert.ToString(Request.QueryString["url"]);
-                    if (url==null)
+                    if (url==null || new Uri(Request.Url, url).Authority != Request.Url.Authority)
                     {
                         url = "main.aspx";
                     }
@@ -33,17 +33,17 @@ namespace Galsano.admin
             GalsanoModel.Users user= BelmeRo.UserManager.get(name);
             if (user!=null)
             {
-                if (user.Password==pass)
+                if (user.Password==Galsano.Base.CommBase.PassHash(pass, user.Password))
                 {
-                    if (HttpContext.Current.Request.Cookies["zx_user"] == null)
+                    if (admin.LoginName() == null)
                     {
                         HttpCookie zx_user = new HttpCookie("zx_user");
                         zx_user.Expires = DateTime.Now.AddHours(1);//设定过期时间
-                        zx_user.Value = user.UName;
+                        zx_user.Value = FormsAuthentication.Encrypt(new FormsAuthenticationTicket(user.UName, false, 60));
                         HttpContext.Current.Response.Cookies.Add(zx_user);
                     }
                     string url = Convert.ToString(Request.QueryString["url"]);
-                    if (url==null)
+                    if (url==null || new Uri(Request.Url, url).Authority != Request.Url.Authority)
                     {
                         url = "main.aspx";
                     }

@@ -31,9 +31,9 @@ namespace Galsano.admin.Files
                 GetName(oldname, newname);
                  this.Page.RegisterClientScriptBlock("To", "<script>getUpdate('操作成功,请刷新父页面','success')</script>");
           }
-	       catch (Exception)
+	       catch (Exception ex)
 	       {
-                 this.Page.RegisterClientScriptBlock("To", "<script>getUpdate('操作失败:您的权限不够','error')</script>");
+                 this.Page.RegisterClientScriptBlock("To", "<script>getUpdate('操作失败:" + HttpUtility.JavaScriptStringEncode(ex.Message) + "','error')</script>");
 	       }
            }else{
                this.Page.RegisterClientScriptBlock("To", "<script>getUpdate('操作失败:未选择文件','error')</script>");

@@ -20,7 +20,7 @@ namespace Galsano.admin.Files
         {
             if (Request.QueryString["id"] != null)
             {
-                itemID = Request.QueryString["id"];
+                itemID = HttpUtility.JavaScriptStringEncode(Request.QueryString["id"]);
             }
             if (IsPostBack)
             {
@@ -33,6 +33,11 @@ namespace Galsano.admin.Files
             {
                 HttpPostedFile uploadFile = file1.PostedFile;
                 string FileName = GetExtension(uploadFile.FileName);
+                //不允许上传服务器端可执行的文件
+                if (System.Text.RegularExpressions.Regex.IsMatch(FileName, @"\.(aspx?|asax|ascx|ashx|asmx|axd|master|config|cs|vb|svc|soap|rem|dll)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+                {
+                    throw new Exception(FileName);
+                }
                 string FileUrl = Fileurl() + "/" + FileName;
 
                 uploadFile.SaveAs(FileUrl);

@@ -73,6 +73,7 @@ namespace Galsano.admin.FilesNet
                 path = "~";
             }
             string s_Path = Server.MapPath(path);
+            Session["FileDownId"] = null;//列表重新绑定,清空下载选中项
             DataListFile.DataSource = getFold(s_Path, 0, id);
             DataListFile.DataBind();
             New(s_Path);
@@ -80,7 +81,7 @@ namespace Galsano.admin.FilesNet
 
         public int GetRightId(string filename)
         {
-            string url = Request.Url.AbsoluteUri;
+            string url = Request.PhysicalPath;
             url = url.Substring(0, url.LastIndexOf("/"));            
             System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
             if (Session["config_xml_xml_xml"] == null)
@@ -359,7 +360,7 @@ namespace Galsano.admin.FilesNet
                         Session["Listurl"] = null;
 
                         string msg = "";
-                        if (path.IndexOf(".") > -1)
+                        if (GetFileAttibe(path) != "此乃文件夹")
                         {
                             msg = FileMove(path, TargetPath);
                             NewMethod(Convert.ToString(Session["Path"]), Convert.ToInt32(Session["FileId"]));
@@ -417,7 +418,7 @@ namespace Galsano.admin.FilesNet
                         Session["Copyurl"] = null;
                         string msg = "";
                         //判断是文件还是文件夹
-                        if (path.IndexOf(".") > -1)
+                        if (GetFileAttibe(path) != "此乃文件夹")
                         {
                             //文件
                             msg = FileCoppy(path, TargetPath);
@@ -522,9 +523,9 @@ namespace Galsano.admin.FilesNet
                     Response.Flush();                   
                     Response.End();
                 }
-                catch (Exception ex)
+                catch (Exception ex) when (!(ex is System.Threading.ThreadAbortException))
                 {
-                    Response.Write(ex);
+                    Response.Write("<script>alert('对不起,文件下载失败')</script>");
                 }
             }
         }
