@@ -7,7 +7,7 @@ top=$(cd "$(dirname "$0")" && pwd)
 PORT=${PORT:-8080}
 DB_PORT=${DB_PORT:-14330}
 FCGI_PORT=${FCGI_PORT:-9000}
-SITE=${SITE:-$top/001_Galsano/src}
+SITE=${SITE:-$top/Galsano/src}
 DATA=${DATA:-$top/run}
 mkdir -p "$DATA/nginx" "$SITE"/{admin/image,music/bj,music/Share,myfile/Share,photos/Index,photos/Share}
 pids=()

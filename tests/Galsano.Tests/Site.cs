@@ -19,7 +19,7 @@ public class Site : IDisposable
         var tmp = Directory.CreateTempSubdirectory("galsano-").FullName;
         Root = Path.Combine(tmp, "site");
         Data = Path.Combine(tmp, "data");
-        Copy(Path.Combine(Repo, "001_Galsano", "src"), Root);
+        Copy(Path.Combine(Repo, "Galsano", "src"), Root);
         int port = FreePort();
         DbPort = FreePort();
         Url = $"http://127.0.0.1:{port}/";
