@@ -8,9 +8,9 @@
 <h3>我的相册</h3>
 <asp:DataList ID="DataList_Photos" runat="server" RepeatColumns="5" OnItemDataBound="DataList_Photos_ItemDataBound">
 <ItemTemplate>
-<a href='photowz.aspx?FileName=<%# HttpUtility.UrlEncode(Eval("db1").ToString()) %>'>
-<asp:Image ID="ImagePhotos" runat="server" ImageUrl='<%# imgurl(Eval("db2").ToString()) %>' Width="100" Height="100" /><br />
-<asp:Label ID="lblPhotosName" runat="server" Text='<%# Eval("db1") %>' /></a>
+<a href='photowz.aspx?FileName=<%# HttpUtility.UrlEncode(Eval("Name").ToString()) %>'>
+<asp:Image ID="ImagePhotos" runat="server" ImageUrl='<%# imgurl(Eval("Icon").ToString()) %>' Width="100" Height="100" /><br />
+<asp:Label ID="lblPhotosName" runat="server" Text='<%# Eval("Name") %>' /></a>
 </ItemTemplate>
 </asp:DataList>
 <p>第 <asp:Label ID="lblCurrentPage" runat="server" /> 页

@@ -77,7 +77,7 @@ namespace Galsano
             Image Im = e.Item.FindControl("ImagePhotos") as Image;
             if (ss.Count > 0)
             {
-                Im.ImageUrl = "photos/Share/" + name.Text + "/" + ss[0].db1;
+                Im.ImageUrl = "photos/Share/" + name.Text + "/" + ss[0].Name;
             }
         }
     }

@@ -34,8 +34,8 @@ MSN: <asp:Label ID="lblmsn" runat="server" /><br />
 <h3>文件下载</h3>
 <asp:DataList ID="Data_File" runat="server" OnItemCommand="Data_File_ItemCommand">
 <ItemTemplate>
-<img src='<%# imgurl(Eval("db2").ToString()) %>' alt="" /> <%# Eval("db1") %>
-<asp:LinkButton ID="LinkButton1" runat="server" CommandName="down" CommandArgument='<%# Eval("db1") %>' Text="下载" />
+<img src='<%# imgurl(Eval("Icon").ToString()) %>' alt="" /> <%# Eval("Name") %>
+<asp:LinkButton ID="LinkButton1" runat="server" CommandName="down" CommandArgument='<%# Eval("Name") %>' Text="下载" />
 </ItemTemplate>
 </asp:DataList>
 <p>您是本站第 <%= IPnum() %> 位访客<input type="hidden" value="<%= strssss() %>" /></p>

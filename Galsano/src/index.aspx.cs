@@ -152,10 +152,10 @@ namespace Galsano
                 IList<GalsanoModel.Help> hh = admin.FileUpdate.getFold(path1, 0, 0);
                 foreach (GalsanoModel.Help da in hh)
                 {
-                    if (da.db2 != "images/gif/folderbig.gif")
+                    if (da.Icon != admin.FileUpdate.FolderIcon)
                     {
-                        demo1.InnerHtml += "&nbsp;&nbsp;&nbsp;<a href='photos/Index/" + da.db1 + "' target='_blank'"
-                            + " class='highslide' onclick='return hs.expand(this)'><img src='photos/Index/" + da.db1 + "' "
+                        demo1.InnerHtml += "&nbsp;&nbsp;&nbsp;<a href='photos/Index/" + da.Name + "' target='_blank'"
+                            + " class='highslide' onclick='return hs.expand(this)'><img src='photos/Index/" + da.Name + "' "
                             + "border='0' width='100px' height='100px' /></a>";
                     }
                 }

@@ -8,8 +8,8 @@
 <h3>我的音乐</h3>
 <asp:DataList ID="Data_music" runat="server" OnItemCommand="Data_music_ItemCommand">
 <ItemTemplate>
-<%# Eval("db1") %>
-<asp:LinkButton ID="LinkButton1" runat="server" CommandName="music" CommandArgument='<%# Eval("db1") %>' Text="下载" />
+<%# Eval("Name") %>
+<asp:LinkButton ID="LinkButton1" runat="server" CommandName="music" CommandArgument='<%# Eval("Name") %>' Text="下载" />
 </ItemTemplate>
 </asp:DataList>
 <p>第 <asp:Label ID="lblCurrentPage" runat="server" /> 页

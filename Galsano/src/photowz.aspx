@@ -8,7 +8,7 @@
 <h3><a href="Photos.aspx">我的相册</a> - <%= title() %></h3>
 <asp:DataList ID="Data_photowz" runat="server" RepeatColumns="4">
 <ItemTemplate>
-<a href='<%# imgurl(Eval("db1").ToString()) %>' target="_blank"><img src='<%# imgurl(Eval("db1").ToString()) %>' alt='<%# Eval("db1") %>' width="100" height="100" /></a>
+<a href='<%# imgurl(Eval("Name").ToString()) %>' target="_blank"><img src='<%# imgurl(Eval("Name").ToString()) %>' alt='<%# Eval("Name") %>' width="100" height="100" /></a>
 </ItemTemplate>
 </asp:DataList>
 <p>第 <asp:Label ID="lblCurrentPage" runat="server" /> 页

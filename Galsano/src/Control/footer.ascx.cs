@@ -42,7 +42,7 @@ namespace Galsano.Control
             {
                 if (s == "0")
                 {
-                    str += ("<embed src='music/bj/" + da.db1 + "' controls='smallconsole' width='0' height='0'>");
+                    str += ("<embed src='music/bj/" + da.Name + "' controls='smallconsole' width='0' height='0'>");
                 }
                 else
                 {

@@ -22,13 +22,13 @@ namespace Galsano.admin
             DirectoryInfo dir = new DirectoryInfo(path);
             foreach (DirectoryInfo d in dir.GetDirectories())
             {
-                list.Add(new Help { db1 = d.Name, db2 = FolderIcon });
+                list.Add(new Help { Name = d.Name, Icon = FolderIcon });
             }
             if (b != 1)
             {
                 foreach (FileInfo f in dir.GetFiles())
                 {
-                    list.Add(new Help { db1 = f.Name, db2 = FileIcon });
+                    list.Add(new Help { Name = f.Name, Icon = FileIcon });
                 }
             }
             return list;

@@ -7,10 +7,10 @@
 <h3>风格管理</h3>
 <asp:GridView ID="GridView_Theme" runat="server" AutoGenerateColumns="false" OnRowCommand="GridView_Theme_RowCommand" OnRowDataBound="GridView_Theme_RowDataBound">
 <Columns>
-<asp:TemplateField HeaderText="预览"><ItemTemplate><asp:Image ID="ImageTheme" runat="server" ImageUrl='<%# image(Eval("db1").ToString()) %>' /></ItemTemplate></asp:TemplateField>
-<asp:TemplateField HeaderText="风格"><ItemTemplate><asp:Label ID="lblThemeName" runat="server" Text='<%# Eval("db1") %>' /></ItemTemplate></asp:TemplateField>
-<asp:TemplateField HeaderText="目录"><ItemTemplate><%# str(Eval("db1").ToString()) %></ItemTemplate></asp:TemplateField>
-<asp:TemplateField HeaderText="操作"><ItemTemplate><asp:LinkButton ID="LinkTheme" runat="server" Text="开启" CommandName="kaiqi" CommandArgument='<%# Eval("db1") %>' /></ItemTemplate></asp:TemplateField>
+<asp:TemplateField HeaderText="预览"><ItemTemplate><asp:Image ID="ImageTheme" runat="server" ImageUrl='<%# image(Eval("Name").ToString()) %>' /></ItemTemplate></asp:TemplateField>
+<asp:TemplateField HeaderText="风格"><ItemTemplate><asp:Label ID="lblThemeName" runat="server" Text='<%# Eval("Name") %>' /></ItemTemplate></asp:TemplateField>
+<asp:TemplateField HeaderText="目录"><ItemTemplate><%# str(Eval("Name").ToString()) %></ItemTemplate></asp:TemplateField>
+<asp:TemplateField HeaderText="操作"><ItemTemplate><asp:LinkButton ID="LinkTheme" runat="server" Text="开启" CommandName="kaiqi" CommandArgument='<%# Eval("Name") %>' /></ItemTemplate></asp:TemplateField>
 </Columns>
 </asp:GridView>
 </form>

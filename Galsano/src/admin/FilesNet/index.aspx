@@ -25,8 +25,8 @@ function uploaderror() { alert('上传失败'); }
 <asp:Panel ID="PanelFile" runat="server">
 <asp:DataList ID="DataListFile" runat="server" RepeatColumns="8" OnItemCommand="DataListFile_ItemCommand">
 <ItemTemplate>
-<asp:ImageButton ID="BtnImg" runat="server" ImageUrl='<%# "../Files/" + Eval("db2") %>' AlternateText='<%# Eval("db1") %>' CommandName="BtnImg" CommandArgument='<%# Eval("db1") %>' /><br />
-<asp:Label ID="lblFileName" runat="server" Text='<%# Eval("db1") %>' />
+<asp:ImageButton ID="BtnImg" runat="server" ImageUrl='<%# "../Files/" + Eval("Icon") %>' AlternateText='<%# Eval("Name") %>' CommandName="BtnImg" CommandArgument='<%# Eval("Name") %>' /><br />
+<asp:Label ID="lblFileName" runat="server" Text='<%# Eval("Name") %>' />
 </ItemTemplate>
 </asp:DataList>
 </asp:Panel>
