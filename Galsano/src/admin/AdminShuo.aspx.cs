@@ -20,13 +20,13 @@ namespace Galsano.admin
         //发布说说
         protected void btnfabu_Click(object sender, EventArgs e)
         {
-            Sxin list = new Sxin();
+            Sxin shuo = new Sxin();
             string strNews = editor_id.Value.Trim();
             strNews = strNews.Replace("'", " ");        
-            list.SContent = strNews;
-            list.STime = DateTime.Now;
-            list.SDz = "本站发布";
-            int target = SxinManager.add(list);
+            shuo.SContent = strNews;
+            shuo.STime = DateTime.Now;
+            shuo.SDz = "本站发布";
+            int target = SxinManager.add(shuo);
             if (target > -1)
             {
                 string info = "发布成功";

@@ -60,7 +60,7 @@ namespace Galsano.admin
         }
 
         //获取上传文件的文件全名
-        private string GetExtension(string fileName)
+        private string GetFileName(string fileName)
         {
             try
             {
@@ -90,14 +90,14 @@ namespace Galsano.admin
         {
             HttpPostedFile file = File.PostedFile;
             //只允许上传图片
-            if (file == null || !System.Text.RegularExpressions.Regex.IsMatch(GetExtension(file.FileName), @"\.(jpg|jpeg|gif|png|bmp)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+            if (file == null || !System.Text.RegularExpressions.Regex.IsMatch(GetFileName(file.FileName), @"\.(jpg|jpeg|gif|png|bmp)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
             {
                 Response.Write("<script>alert('对不起,请选择jpg、jpeg、gif、png或bmp格式的图片')</script>");
                 return;
             }
-            string _url = this.Fileurl() + "/image/" + GetExtension(file.FileName);
+            string _url = this.Fileurl() + "/image/" + GetFileName(file.FileName);
             file.SaveAs(_url);
-            Image.ImageUrl = "\\admin\\image\\" + GetExtension(file.FileName);
+            Image.ImageUrl = "\\admin\\image\\" + GetFileName(file.FileName);
 
         }
 

@@ -42,7 +42,7 @@ namespace Galsano.admin
                         {
                             this.accessKey = this.tokenKey;
                             this.accessSecret = this.tokenSecret;
-                            string name = NewMethod(Keys(this.tokenKey, this.tokenSecret));
+                            string name = GetUserName(Keys(this.tokenKey, this.tokenSecret));
                             QQWEIBO qqw = new QQWEIBO
                             {
                                 KID = 1,
@@ -52,7 +52,7 @@ namespace Galsano.admin
                                 QQ = name
                             };
                             QQWEIBOManager.add(qqw);
-                            NewMethod(name);
+                            ShowBound(name);
                             configpz.Visible = true;
                         }
 
@@ -72,7 +72,7 @@ namespace Galsano.admin
                         {
                             this.accessKey = this.tokenKey;
                             this.accessSecret = this.tokenSecret;
-                            string name = NewMethod(Keys(this.tokenKey, this.tokenSecret));
+                            string name = GetUserName(Keys(this.tokenKey, this.tokenSecret));
                             QQWEIBO q = new QQWEIBO
                             {
                                 KID = 1,
@@ -83,20 +83,20 @@ namespace Galsano.admin
 
                             QQWEIBOManager.Update(q);
 
-                            NewMethod(name);
+                            ShowBound(name);
                         }
 
                     }
 
                     QQWEIBO q1 = QQWEIBOManager.get(1);
-                    string name1 = NewMethod(Keys(q1.KEYNAME, q1.KEYPASS));
-                    NewMethod(name1);
+                    string name1 = GetUserName(Keys(q1.KEYNAME, q1.KEYPASS));
+                    ShowBound(name1);
                 }
                 ShowQQWeiboConfig();
             }
 
         }
-        private static string NewMethod(OauthKey oauthKey)
+        private static string GetUserName(OauthKey oauthKey)
         {
             user u = new user(oauthKey, "json"); 
             string info2 = u.info();
@@ -105,7 +105,7 @@ namespace Galsano.admin
             name=name.Substring(0,name.IndexOf(",") - 1);
             return name;
         }
-        private void NewMethod(string name)
+        private void ShowBound(string name)
         {
             btnqqhao.Text = "重新绑定QQ号码";
             lblName.Text = "已绑定腾讯微博帐号:" + name;
@@ -140,22 +140,22 @@ namespace Galsano.admin
 
         protected void btnpz_Click(object sender, EventArgs e)
         {
-            int niews = 1;
+            int news = 1;
             if (RadioNews2.Checked == true)
             {
-                niews = 2;
+                news = 2;
             }
-            int Dta = 1;
+            int shuo = 1;
             if (Radioshuo2.Checked == true)
             {
-                Dta = 2;
+                shuo = 2;
             }
 
             QQWEIBO_Config qqc = new QQWEIBO_Config
             {
                 ID = 1,
-                RID = niews,
-                SID = Dta
+                RID = news,
+                SID = shuo
             };
             QQWEIBO_ConfigManager.update(qqc);
         }

@@ -16,11 +16,11 @@ namespace Galsano.admin
         {
             if (!IsPostBack)
             {
-                NewMethod();
+                BindThemes();
             }
         }
 
-        private void NewMethod()
+        private void BindThemes()
         {
             string urlf = Server.MapPath("~/Theme");
             GridView_Theme.DataSource = FileUpdate.getFold(urlf,0, 1);
@@ -42,7 +42,7 @@ namespace Galsano.admin
             {
                 string name = Convert.ToString(e.CommandArgument);
                 BelmeRo.StyleManager.update(name);
-                NewMethod();//刷新一下
+                BindThemes();//刷新一下
             }
         }
 

@@ -35,13 +35,13 @@ namespace Galsano.admin
         //获取code,检查是否绑定
         private void GetCode()
         {
-            QQWEIBO list = QQWEIBOManager.get(2);
+            QQWEIBO weibo = QQWEIBOManager.get(2);
             
-            if (list != null)
+            if (weibo != null)
             {
                
                 configpz.Visible = true;
-                if (Convert.ToDateTime(list.KEYPASS) <= DateTime.Now)
+                if (Convert.ToDateTime(weibo.KEYPASS) <= DateTime.Now)
                 {
                     QQWEIBOManager.delete(2);
                     serive.GetAuthorizationCode();                    
@@ -54,7 +54,7 @@ namespace Galsano.admin
                         if (serive.Token != null)
                         {
                             AccessToken access = serive.Token;
-                            QQWEIBO lis = NewMethod();
+                            QQWEIBO lis = NewAccount();
                             QQWEIBOManager.Update(lis);
                         }
                         
@@ -89,7 +89,7 @@ namespace Galsano.admin
                   
                     if (serive.Token != null)
                     {
-                        QQWEIBO entity = NewMethod();
+                        QQWEIBO entity = NewAccount();
 
                         QQWEIBOManager.add(entity);
                     }
@@ -99,7 +99,7 @@ namespace Galsano.admin
         }
 
         //根据授权结果生成帐号记录
-        private QQWEIBO NewMethod()
+        private QQWEIBO NewAccount()
         {
             AccessToken access = serive.Token;
             string uid = serive.Account_Get_Uid();

@@ -32,7 +32,7 @@ namespace Galsano.admin.Files
             try
             {
                 HttpPostedFile uploadFile = file1.PostedFile;
-                string FileName = GetExtension(uploadFile.FileName);
+                string FileName = GetFileName(uploadFile.FileName);
                 //不允许上传服务器端可执行的文件
                 if (System.Text.RegularExpressions.Regex.IsMatch(FileName, @"\.(aspx?|asax|ascx|ashx|asmx|axd|master|config|cs|vb|svc|soap|rem|dll)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
                 {
@@ -49,13 +49,13 @@ namespace Galsano.admin.Files
                 WriteJs("parent.uploaderror();");
             }
         }
-        private string GetExtension(string fileName)
+        private string GetFileName(string fileName)
         {
             try
             {
                 int index = fileName.LastIndexOf("\\") + 1;
-                string ext = Path.GetFileName(fileName.Substring(index, fileName.Length - index));
-                return ext;
+                string name = Path.GetFileName(fileName.Substring(index, fileName.Length - index));
+                return name;
             }
             catch (Exception ex)
             {

@@ -31,14 +31,14 @@ namespace Galsano.admin.FilesNet
             {
                 Session["FileId"] = 0;
                 Session["Path"] = "~";
-                NewMethod("~", Convert.ToInt32(Session["FileId"]));
+                BindFiles("~", Convert.ToInt32(Session["FileId"]));
             }
         }
         /// <summary>
         /// 根据当前路径 判断 按钮 是否 启用
         /// </summary>
         /// <param name="strDirlist"></param>
-        private void New(string strDirlist)
+        private void SetButtons(string strDirlist)
         {
             CutButton.Enabled = true;
             DeleteButton.Enabled = true;
@@ -66,7 +66,7 @@ namespace Galsano.admin.FilesNet
         /// </summary>       
         /// <param name="path">路径</param>     
         /// <param name="id">判断是否点击过新建文件夹按钮</param>
-        private void NewMethod(string path, int id)
+        private void BindFiles(string path, int id)
         {
             if (path == "")
             {
@@ -76,7 +76,7 @@ namespace Galsano.admin.FilesNet
             Session["FileDownId"] = null;//列表重新绑定,清空下载选中项
             DataListFile.DataSource = getFold(s_Path, 0, id);
             DataListFile.DataBind();
-            New(s_Path);
+            SetButtons(s_Path);
         }
 
         public int GetRightId(string filename)
@@ -171,24 +171,24 @@ namespace Galsano.admin.FilesNet
                 {
                     if (strName == "此乃文件夹")
                     {                      
-                        NewMethod(path, Convert.ToInt32(Session["FileId"]));
+                        BindFiles(path, Convert.ToInt32(Session["FileId"]));
                         Session["Path"] = path;
                     }
                    else
                    {
                        Session["FileDownId"] = Convert.ToInt32(e.Item.ItemIndex);                      
-                       name();
-                       NewMethod(lblFileName);                       
+                       SaveNamePath();
+                       ToggleSelected(lblFileName);                       
                    }
                 }
                 else
                 {
-                    NewMethod(lblFileName);                   
+                    ToggleSelected(lblFileName);                   
                 }
             }        
         }
 
-        private static void NewMethod(Label lblFileName)
+        private static void ToggleSelected(Label lblFileName)
         {
             if (lblFileName.ForeColor == Color.Blue)
             {
@@ -227,7 +227,7 @@ namespace Galsano.admin.FilesNet
             if (onepath != "~")
             {
                 string show = onepath.Substring(0, onepath.LastIndexOf("/"));
-                NewMethod(show, Convert.ToInt32(Session["FileId"]));
+                BindFiles(show, Convert.ToInt32(Session["FileId"]));
 
                 Session["Path"] = show;
             }
@@ -249,7 +249,7 @@ namespace Galsano.admin.FilesNet
                 imgnewFolder.Disabled = true;
                 imgupdate.Disabled = true;
                 imgupfile.Disabled = true;
-                NewMethod(Convert.ToString(Session["Path"]), Convert.ToInt32(Session["FileId"]));
+                BindFiles(Convert.ToString(Session["Path"]), Convert.ToInt32(Session["FileId"]));
             }
             else
             {
@@ -259,7 +259,7 @@ namespace Galsano.admin.FilesNet
                 CopyButton.Visible = true;
                 DownloadButton.Visible = true;
                 Session["FileId"] = 0;
-                NewMethod(Convert.ToString(Session["Path"]), Convert.ToInt32(Session["FileId"]));
+                BindFiles(Convert.ToString(Session["Path"]), Convert.ToInt32(Session["FileId"]));
             }           
         }
         /// <summary>
@@ -269,12 +269,12 @@ namespace Galsano.admin.FilesNet
         /// <param name="e"></param>
         protected void imgcut_Click(object sender, ImageClickEventArgs e)
         {
-            IList<string> Listurl = NewMethod();
+            IList<string> Listurl = SelectedFiles();
             Session["Listurl"] = Listurl;
             Session["Copyurl"] = null;
         }
 
-        private IList<string> NewMethod()
+        private IList<string> SelectedFiles()
         {
             IList<string> Listurl = new List<string>();
             for (int i = 0; i < DataListFile.Items.Count; i++)
@@ -290,7 +290,7 @@ namespace Galsano.admin.FilesNet
             return Listurl;
         }
 
-        private IList<string> NewMethod2()
+        private IList<string> DownloadList()
         {
             IList<string> Listurl = new List<string>();
 
@@ -309,7 +309,7 @@ namespace Galsano.admin.FilesNet
             return Listurl;
         }
 
-        private void name()
+        private void SaveNamePath()
         {
             if (Session["FileDownId"] != null)
             {
@@ -363,7 +363,7 @@ namespace Galsano.admin.FilesNet
                         if (GetFileAttibe(path) != "此乃文件夹")
                         {
                             msg = FileMove(path, TargetPath);
-                            NewMethod(Convert.ToString(Session["Path"]), Convert.ToInt32(Session["FileId"]));
+                            BindFiles(Convert.ToString(Session["Path"]), Convert.ToInt32(Session["FileId"]));
                         }
                         else
                         {
@@ -422,7 +422,7 @@ namespace Galsano.admin.FilesNet
                         {
                             //文件
                             msg = FileCoppy(path, TargetPath);
-                            NewMethod(Convert.ToString(Session["Path"]), Convert.ToInt32(Session["FileId"]));
+                            BindFiles(Convert.ToString(Session["Path"]), Convert.ToInt32(Session["FileId"]));
                         }
                         else
                         {
@@ -457,7 +457,7 @@ namespace Galsano.admin.FilesNet
         /// <param name="e"></param>
         protected void imgcopy_Click(object sender, ImageClickEventArgs e)
         {
-            IList<string> Listurl = NewMethod();
+            IList<string> Listurl = SelectedFiles();
             Session["Copyurl"] = Listurl;
             Session["Listurl"] = null;
         }
@@ -468,7 +468,7 @@ namespace Galsano.admin.FilesNet
         /// <param name="e"></param>
         protected void imgdel_Click(object sender, ImageClickEventArgs e)
         {
-            IList<string> Listurl = NewMethod();         
+            IList<string> Listurl = SelectedFiles();         
             //变量为0不能操作文件夹,为1只能操作文件夹           
             if (Convert.ToInt32(Session["FileId"]) == 0)
             {//删除文件
@@ -487,7 +487,7 @@ namespace Galsano.admin.FilesNet
                 }
             }
             //刷新页面
-            NewMethod(Convert.ToString(Session["Path"]), Convert.ToInt32(Session["FileId"]));
+            BindFiles(Convert.ToString(Session["Path"]), Convert.ToInt32(Session["FileId"]));
         }
         /// <summary>
         /// 下载按纽点击事件
@@ -497,14 +497,14 @@ namespace Galsano.admin.FilesNet
         protected void imgdown_Click(object sender, ImageClickEventArgs e)
         {
             System.Web.HttpContext.Current.Response.Clear();
-            IList<string> Listurl = NewMethod2();                    
+            IList<string> Listurl = DownloadList();                    
             if (Listurl.Count > 0)
             {                
-                 NewMethod(Listurl);
+                 Download(Listurl);
             }
         }
 
-        private void NewMethod(IList<string> Listurl)
+        private void Download(IList<string> Listurl)
         {
             foreach (string str in Listurl)
             {
@@ -536,7 +536,7 @@ namespace Galsano.admin.FilesNet
         /// <param name="e"></param>
         protected void imgrefurbish_Click1(object sender, ImageClickEventArgs e)
         {
-            NewMethod(Convert.ToString(Session["Path"]), Convert.ToInt32(Session["FileId"]));
+            BindFiles(Convert.ToString(Session["Path"]), Convert.ToInt32(Session["FileId"]));
         }        
 }
 }
