@@ -36,11 +36,9 @@ namespace Galsano
         private void loaduc()
         {
             Styles s = StyleManager.get();
-            string StyleNamee = Convert.ToString(s.StyleName);
-            System.Web.UI.Control head = new System.Web.UI.Control();
-            System.Web.UI.Control footer = new System.Web.UI.Control();
-            head = this.Page.LoadControl("Theme/" + StyleNamee + "/Control/header.ascx");
-            footer = this.Page.LoadControl("Theme/" + StyleNamee + "/Control/footer.ascx");
+            string StyleNamee = s.StyleName;
+            System.Web.UI.Control head = this.Page.LoadControl("Theme/" + StyleNamee + "/Control/header.ascx");
+            System.Web.UI.Control footer = this.Page.LoadControl("Theme/" + StyleNamee + "/Control/footer.ascx");
             HD.Controls.Add(head);
             DB.Controls.Add(footer);
         }

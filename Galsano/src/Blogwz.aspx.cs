@@ -58,13 +58,11 @@ namespace Galsano
         {
 
             Styles f = StyleManager.get();
-            string n = Convert.ToString(f.StyleName);
+            string n = f.StyleName;
             //控件对象左(上)
-            System.Web.UI.Control hd = new System.Web.UI.Control();
+            System.Web.UI.Control hd = Page.LoadControl("Theme/" + n + "/Control/header.ascx");
             //控件对象右(下)
-            System.Web.UI.Control db = new System.Web.UI.Control();
-            hd = Page.LoadControl("Theme/" + n + "/Control/header.ascx");
-            db = Page.LoadControl("Theme/" + n + "/Control/footer.ascx");
+            System.Web.UI.Control db = Page.LoadControl("Theme/" + n + "/Control/footer.ascx");
             HD.Controls.Add(hd);
             DB.Controls.Add(db);
 

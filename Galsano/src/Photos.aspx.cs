@@ -34,11 +34,9 @@ namespace Galsano
         private void loaduc()
         {
             GalsanoModel.Styles sytle = BelmeRo.StyleManager.get();
-            string str = Convert.ToString(sytle.StyleName);
-            System.Web.UI.Control control1 = new System.Web.UI.Control();
-            System.Web.UI.Control control2 = new System.Web.UI.Control();
-            control1 = this.Page.LoadControl("Theme/" + str + "/Control/header.ascx");
-            control2 = this.Page.LoadControl("Theme/" + str + "/Control/footer.ascx");
+            string str = sytle.StyleName;
+            System.Web.UI.Control control1 = this.Page.LoadControl("Theme/" + str + "/Control/header.ascx");
+            System.Web.UI.Control control2 = this.Page.LoadControl("Theme/" + str + "/Control/footer.ascx");
             HD.Controls.Add(control1);
             DB.Controls.Add(control2);
         }
@@ -66,8 +64,7 @@ namespace Galsano
         }
         public string imgurl(string str)
         {
-            str = "admin/Files/" + str;
-            return str;
+            return "admin/Files/" + str;
         }
         protected void DataList_Photos_ItemDataBound(object sender, DataListItemEventArgs e)
         {

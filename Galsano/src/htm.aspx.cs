@@ -31,11 +31,9 @@ namespace Galsano
         private void loaduc()
         {
             GalsanoModel.Styles sytle = BelmeRo.StyleManager.get();
-            string str = Convert.ToString(sytle.StyleName);
-            System.Web.UI.Control control1 = new System.Web.UI.Control();
-            System.Web.UI.Control control2 = new System.Web.UI.Control();
-            control1 = this.Page.LoadControl("Theme/" + str + "/Control/header.ascx");
-            control2 = this.Page.LoadControl("Theme/" + str + "/Control/footer.ascx");
+            string str = sytle.StyleName;
+            System.Web.UI.Control control1 = this.Page.LoadControl("Theme/" + str + "/Control/header.ascx");
+            System.Web.UI.Control control2 = this.Page.LoadControl("Theme/" + str + "/Control/footer.ascx");
             HD.Controls.Add(control1);
             DB.Controls.Add(control2);
         }

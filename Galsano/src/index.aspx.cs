@@ -140,8 +140,7 @@ namespace Galsano
         }
         public string imgurl(string str)
         {
-            str = "admin/Files/" + str;
-            return str;
+            return "admin/Files/" + str;
         }
 
         public void zhaopian()
@@ -169,17 +168,14 @@ namespace Galsano
         //前台标题
         public string title()
         {
-            string str = webinfo().WebName + " - " + webinfo().TitleName;
-            return str;
+            return webinfo().WebName + " - " + webinfo().TitleName;
         }
         private void loaduc()
         {
             GalsanoModel.Styles sytle = BelmeRo.StyleManager.get();
-            string str = Convert.ToString(sytle.StyleName);
-            System.Web.UI.Control control1 = new System.Web.UI.Control();
-            System.Web.UI.Control control2 = new System.Web.UI.Control();
-            control1 = this.Page.LoadControl("Theme/" + str + "/Control/header.ascx");
-            control2 = this.Page.LoadControl("Theme/" + str + "/Control/footer.ascx");
+            string str = sytle.StyleName;
+            System.Web.UI.Control control1 = this.Page.LoadControl("Theme/" + str + "/Control/header.ascx");
+            System.Web.UI.Control control2 = this.Page.LoadControl("Theme/" + str + "/Control/footer.ascx");
             HD.Controls.Add(control1);
             DB.Controls.Add(control2);
         }

@@ -36,11 +36,9 @@ namespace Galsano
         private void loaduc()
         {
             Styles s = StyleManager.get();
-            string StyleNamee = Convert.ToString(s.StyleName);
-            System.Web.UI.Control head = new System.Web.UI.Control();
-            System.Web.UI.Control footer = new System.Web.UI.Control();
-            head = this.Page.LoadControl("Theme/" + StyleNamee + "/Control/header.ascx");
-            footer = this.Page.LoadControl("Theme/" + StyleNamee + "/Control/footer.ascx");
+            string StyleNamee = s.StyleName;
+            System.Web.UI.Control head = this.Page.LoadControl("Theme/" + StyleNamee + "/Control/header.ascx");
+            System.Web.UI.Control footer = this.Page.LoadControl("Theme/" + StyleNamee + "/Control/footer.ascx");
             HD.Controls.Add(head);
             DB.Controls.Add(footer);
         }
@@ -79,10 +77,9 @@ namespace Galsano
         {
             if (e.CommandName == "music")
             {
-                string id = Convert.ToString(e.CommandArgument);
-                string namr = id;
+                string name = Convert.ToString(e.CommandArgument);
                 string baseDir = System.IO.Path.GetFullPath(Server.MapPath("music/Share"));
-                string url = System.IO.Path.GetFullPath(System.IO.Path.Combine(baseDir, namr));
+                string url = System.IO.Path.GetFullPath(System.IO.Path.Combine(baseDir, name));
                 string basePrefix = baseDir.TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
                 if (!url.StartsWith(basePrefix, StringComparison.OrdinalIgnoreCase))
                 {
@@ -95,7 +92,7 @@ namespace Galsano
                     Response.ClearHeaders();
                     Response.Buffer = false;
                     Response.ContentType = "application/octet-stream";
-                    Response.AppendHeader("Content-Disposition", "attachment;filename=" + System.Web.HttpUtility.UrlEncode(namr, System.Text.Encoding.UTF8));
+                    Response.AppendHeader("Content-Disposition", "attachment;filename=" + System.Web.HttpUtility.UrlEncode(name, System.Text.Encoding.UTF8));
                     Response.AppendHeader("Content-Length", file.Length.ToString());
                     Response.WriteFile(file.FullName);
                     Response.Flush();

@@ -45,11 +45,9 @@ namespace Galsano
         private void loaduc()
         {
             Styles specs = StyleManager.get();
-            string spce = Convert.ToString(specs.StyleName);
-            System.Web.UI.Control hd = new System.Web.UI.Control();
-            System.Web.UI.Control db = new System.Web.UI.Control();
-            hd = Page.LoadControl("Theme/" + spce + "/Control/header.ascx");
-            db = Page.LoadControl("Theme/" + spce + "/Control/footer.ascx");
+            string spce = specs.StyleName;
+            System.Web.UI.Control hd = Page.LoadControl("Theme/" + spce + "/Control/header.ascx");
+            System.Web.UI.Control db = Page.LoadControl("Theme/" + spce + "/Control/footer.ascx");
             HD.Controls.Add(hd);
             DB.Controls.Add(db);
         }
@@ -105,8 +103,7 @@ namespace Galsano
 
                 Response.Write("<script>alert('对不起,请您不要尝试破坏程序')</script>");
             }
-            str = "photos/Share/" + aa + "/" + str;
-            return str;
+            return "photos/Share/" + aa + "/" + str;
         }
 
         public string title()
