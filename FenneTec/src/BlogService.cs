@@ -85,7 +85,7 @@ namespace FenneTec
                 blog.Ons = Convert.ToInt32(dr["Ons"]);
                 ilist.Add(blog);
             }
-            int top = 10 - Convert.ToInt32(dt.Rows.Count);
+            int top = 10 - dt.Rows.Count;
             if (top < 0)
             {
                 top = 0;

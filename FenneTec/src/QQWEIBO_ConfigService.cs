@@ -20,11 +20,10 @@ namespace FenneTec
             {
                 if (r.Read())
                 {
-                    QQWEIBO_Config con = new QQWEIBO_Config();
-                    con.ID = Convert.ToInt32(r["ID"]);
-                    con.RID = Convert.ToInt32(r["RID"]);
-                    con.SID = Convert.ToInt32(r["SID"]);
-                    q = con;
+                    q = new QQWEIBO_Config();
+                    q.ID = Convert.ToInt32(r["ID"]);
+                    q.RID = Convert.ToInt32(r["RID"]);
+                    q.SID = Convert.ToInt32(r["SID"]);
 
                 }
             }

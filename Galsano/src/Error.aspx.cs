@@ -18,8 +18,7 @@ namespace Galsano
         #region Event
 
         public string guanbi() { 
-            string st = CommBase.webinfo().WCause;
-            return st;
+            return CommBase.webinfo().WCause;
         }
 
         #endregion

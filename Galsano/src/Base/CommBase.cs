@@ -73,8 +73,7 @@ namespace Galsano.Base
 
         public static WebInfo webinfo()
         {
-            WebInfo web = WebInfoManager.get();
-            return web;
+            return WebInfoManager.get();
         }
         #region "MD5加密"
         public static string MD5Encrypt(string strText)
@@ -115,7 +114,7 @@ namespace Galsano.Base
             byte[] IV = { 0x12, 0x34, 0x56, 0x78, 0x90, 0xAB, 0xCD, 0xEF };
             try
             {
-                byKey = System.Text.Encoding.UTF8.GetBytes(strEncrKey.Substring(0, strEncrKey.Length));
+                byKey = System.Text.Encoding.UTF8.GetBytes(strEncrKey);
                 DESCryptoServiceProvider des = new DESCryptoServiceProvider();
                 byte[] inputByteArray = Encoding.UTF8.GetBytes(strText);
                 MemoryStream ms = new MemoryStream();

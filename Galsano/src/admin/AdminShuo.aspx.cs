@@ -42,7 +42,7 @@ namespace Galsano.admin
                             t tt = new t(Keys(entity.KEYNAME, entity.KEYPASS), "json");
                             strNews = strNews.Replace("&nbsp;", "");
                             strNews = ParseTags(strNews);
-                            tt.add(strNews, Convert.ToString(IP.Value), "", "");
+                            tt.add(strNews, IP.Value, "", "");
                         }
                     }
                 }

@@ -50,10 +50,10 @@ namespace Galsano.admin
             txtJob.Text = users.JobPosition;
             txtaihao.Text = users.hobby;
             txtRm.Text = users.Remark;
-            txthaoma.Text = users.Phone.ToString();
+            txthaoma.Text = users.Phone;
             txtmail.Text = users.Email;
             txturl.Text = users.Url;
-            txtqq.Text = users.QQ.ToString();
+            txtqq.Text = users.QQ;
             txtmsn.Text = users.MSN;
             Image.ImageUrl = users.Image;
 
@@ -66,7 +66,7 @@ namespace Galsano.admin
             {
                 int length = fileName.LastIndexOf("\\") + 1;
                 string name = Path.GetFileName(fileName.Substring(length, fileName.Length - length));
-                return (name);
+                return name;
             }
             catch (Exception)
             {

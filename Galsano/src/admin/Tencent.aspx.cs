@@ -28,13 +28,13 @@ namespace Galsano.admin
         {
             if (!IsPostBack)
             {
-                OauthVerify = Convert.ToString(Request.QueryString["oauth_verifier"]);
+                OauthVerify = Request.QueryString["oauth_verifier"];
 
                 QQWEIBO qq = QQWEIBOManager.get(1);
                 if (qq == null)
                 {
                     configpz.Visible = false;
-                    if ((OauthVerify != null))
+                    if (OauthVerify != null)
                     {
                         this.tokenKey = Convert.ToString(Session["tokenKey"]);
                         this.tokenSecret = Convert.ToString(Session["tokenSecret"]);

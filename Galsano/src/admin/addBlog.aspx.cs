@@ -108,10 +108,9 @@ namespace Galsano.admin
             else
             {
                 GalsanoModel.Blog lb = new GalsanoModel.Blog();
-                string uli = txtTitle.Text.Trim();
-                lb.BTitle = uli;
-                string ul = editor_id.Value;
-                lb.BContent = ul.Replace("'", "");
+                string title = txtTitle.Text.Trim();
+                lb.BTitle = title;
+                lb.BContent = editor_id.Value.Replace("'", "");
                 lb.BAuthor = Touser().UName;
                 lb.BTime = System.DateTime.Now;
                 if (txtURL.Text.Trim() != "")
@@ -151,10 +150,10 @@ namespace Galsano.admin
                             if (q != null)
                             {
                                 t tt = new t(Keys(q.KEYNAME, q.KEYPASS), "json");
-                                string url = ",日志地址:http://" + HttpContext.Current.Request.Url.Host.ToString() + "/Blogwz.aspx?bid=" + a;
-                                uli = uli.Replace("&nbsp;", "");
-                                uli = ParseTags(uli);
-                                tt.add(uli + url, Convert.ToString(IP.Value), "", "");
+                                string url = ",日志地址:http://" + HttpContext.Current.Request.Url.Host + "/Blogwz.aspx?bid=" + a;
+                                title = title.Replace("&nbsp;", "");
+                                title = ParseTags(title);
+                                tt.add(title + url, IP.Value, "", "");
                             }
                         }
                     }
@@ -174,10 +173,10 @@ namespace Galsano.admin
                             if (q != null)
                             {
                                 serive.GetAccessTokenByAuthorizationCode("have", q.KEYNAME);
-                                string url = ",日志地址:http://" + HttpContext.Current.Request.Url.Host.ToString() + "/Blogwz.aspx?bid=" + a;
-                                uli = uli.Replace("&nbsp;", "");
-                                uli = ParseTags(uli);
-                                serive.Statuses_Update(uli + url);
+                                string url = ",日志地址:http://" + HttpContext.Current.Request.Url.Host + "/Blogwz.aspx?bid=" + a;
+                                title = title.Replace("&nbsp;", "");
+                                title = ParseTags(title);
+                                serive.Statuses_Update(title + url);
                             }
                         }
                         

@@ -146,7 +146,7 @@ namespace Galsano.admin
             OauthKey oauthKey = new OauthKey();
             oauthKey.customKey = customKey;
             oauthKey.customSecret = customSecret;
-            oauthKey.callbackUrl = "http://" + HttpContext.Current.Request.Url.Host.ToString() + "/admin/Tencent.aspx";
+            oauthKey.callbackUrl = "http://" + HttpContext.Current.Request.Url.Host + "/admin/Tencent.aspx";
             QWeiboRequest request = new QWeiboRequest();
             String response = request.SyncRequest(url, "GET", oauthKey, parameters, null);
             return ParseToken(response);

@@ -16,7 +16,7 @@ namespace Galsano.admin
             {
                 if (admin.LoginName() != null)
                 {
-                    string url = Convert.ToString(Request.QueryString["url"]);
+                    string url = Request.QueryString["url"];
                     if (url==null || new Uri(Request.Url, url).Authority != Request.Url.Authority)
                     {
                         url = "main.aspx";
@@ -42,7 +42,7 @@ namespace Galsano.admin
                         zx_user.Value = FormsAuthentication.Encrypt(new FormsAuthenticationTicket(user.UName, false, 60));
                         HttpContext.Current.Response.Cookies.Add(zx_user);
                     }
-                    string url = Convert.ToString(Request.QueryString["url"]);
+                    string url = Request.QueryString["url"];
                     if (url==null || new Uri(Request.Url, url).Authority != Request.Url.Authority)
                     {
                         url = "main.aspx";

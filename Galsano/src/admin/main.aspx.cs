@@ -24,7 +24,7 @@ namespace Galsano.admin
         }
         public string urls()
         {
-            return Convert.ToString(Request.QueryString["url"]);
+            return Request.QueryString["url"];
         }
         private void gets()
         {

@@ -46,16 +46,14 @@ namespace Galsano.admin
                     QQWEIBOManager.delete(2);
                     serive.GetAuthorizationCode();                    
                 }
-                if (Convert.ToString(Request[responseType]) != null && Convert.ToString(Request[responseType]).Length == 32)
+                if (Request[responseType] != null && Request[responseType].Length == 32)
                 {
                     try
                     {
                         serive.GetAccessTokenByAuthorizationCode(Request[responseType], "");
                         if (serive.Token != null)
                         {
-                            AccessToken access = serive.Token;
-                            QQWEIBO lis = NewAccount();
-                            QQWEIBOManager.Update(lis);
+                            QQWEIBOManager.Update(NewAccount());
                         }
                         
                     }
@@ -83,15 +81,13 @@ namespace Galsano.admin
             else
             {
                 configpz.Visible = false;
-                if (Convert.ToString(Request[responseType]) != null && Convert.ToString(Request[responseType]).Length == 32)
+                if (Request[responseType] != null && Request[responseType].Length == 32)
                 {
                     serive.GetAccessTokenByAuthorizationCode(Request[responseType], "");
                   
                     if (serive.Token != null)
                     {
-                        QQWEIBO entity = NewAccount();
-
-                        QQWEIBOManager.add(entity);
+                        QQWEIBOManager.add(NewAccount());
                     }
                 }
             }
@@ -106,8 +102,7 @@ namespace Galsano.admin
             uid = uid.Substring(uid.IndexOf("uid") + 5);
             uid = uid.Substring(0, uid.Length - 1);
             string screenName = serive.Users_Show(Convert.ToInt64(uid)).screen_name;
-            QQWEIBO entity = new QQWEIBO() { KID = 2, KEYNAME = access.access_token, KEYPASS = DateTime.Now.AddDays(7).ToString(), QQ = screenName };
-            return entity;
+            return new QQWEIBO() { KID = 2, KEYNAME = access.access_token, KEYPASS = DateTime.Now.AddDays(7).ToString(), QQ = screenName };
         }
 
         //配置

@@ -107,43 +107,35 @@ namespace Galsano.admin.FilesNet
 
         public void Btn()
         {
-            int newFolder_id = GetRightId("newFolder");
-            if (newFolder_id != 0)
+            if (GetRightId("newFolder") != 0)
             {
                 imgnewFolder.Visible = false;
             }
-            int cut_id = GetRightId("cut");
-            if (cut_id != 0)
+            if (GetRightId("cut") != 0)
             {
                 CutButton.Visible = false;
             }
-            int copy_id = GetRightId("copy");
-            if (copy_id != 0)
+            if (GetRightId("copy") != 0)
             {
                 CopyButton.Visible = false;
             }
-            int plaster_id = GetRightId("plaster");
-            if (plaster_id != 0)
+            if (GetRightId("plaster") != 0)
             {
                 imgplaster.Visible = false;
             }
-            int del_id = GetRightId("del");
-            if (del_id != 0)
+            if (GetRightId("del") != 0)
             {
                 DeleteButton.Visible = false;
             }
-            int down_id = GetRightId("down");
-            if (down_id != 0)
+            if (GetRightId("down") != 0)
             {
                 DownloadButton.Visible = false;
             }
-            int upfile_id = GetRightId("upfile");
-            if (upfile_id != 0)
+            if (GetRightId("upfile") != 0)
             {
                 imgupfile.Visible = false;
             }
-            int update_id = GetRightId("update");
-            if (update_id != 0)
+            if (GetRightId("update") != 0)
             {
                 imgupdate.Visible = false;
             }
@@ -176,7 +168,7 @@ namespace Galsano.admin.FilesNet
                     }
                    else
                    {
-                       Session["FileDownId"] = Convert.ToInt32(e.Item.ItemIndex);                      
+                       Session["FileDownId"] = e.Item.ItemIndex;                      
                        SaveNamePath();
                        ToggleSelected(lblFileName);                       
                    }
@@ -334,8 +326,7 @@ namespace Galsano.admin.FilesNet
                     for (int i = 0; i < list.Count; i++)
                     {                       
                         //从 Session里获得的路径
-                        string nowPath = null;                       
-                        nowPath = Convert.ToString(Session["path"]);
+                        string nowPath = Convert.ToString(Session["path"]);
                         string filePath = list[i];//获取每一个选中项的路径              
                         if (filePath.IndexOf("/") > -1)
                             name = filePath.Substring(filePath.LastIndexOf("/"));
@@ -390,9 +381,8 @@ namespace Galsano.admin.FilesNet
                     IList<string> list = Session["Copyurl"] as List<string>;
                     for (int i = 0; i < list.Count; i++)
                     {                      
-                        string nowPath = null;                     
                         //从 Session里获得的路径
-                        nowPath = Convert.ToString(Session["path"]);
+                        string nowPath = Convert.ToString(Session["path"]);
                         string filePath = list[i];                                               
                         if (filePath.IndexOf("/") > -1)
                             name = filePath.Substring(filePath.LastIndexOf("/"));
