@@ -64,9 +64,9 @@ namespace Galsano.admin
             Users user = null;
             if (System.Web.HttpContext.Current.Request.Cookies["zx_user"] != null)
             {
-                HttpCookie cookie1 = HttpContext.Current.Request.Cookies["zx_user"];
-                cookie1.Expires = DateTime.Now.AddHours(1);
-                HttpContext.Current.Response.Cookies.Add(cookie1);
+                HttpCookie cookie = HttpContext.Current.Request.Cookies["zx_user"];
+                cookie.Expires = DateTime.Now.AddHours(1);
+                HttpContext.Current.Response.Cookies.Add(cookie);
                 string name = LoginName();
                 user = UserManager.get(name);
                 getMian();
@@ -171,8 +171,7 @@ string requestToken, string requestTokenSecrect, string verify)
         {
             if (string.IsNullOrEmpty(response))
                 return false;
-            string str = response;
-            string[] p = str.Split('&');
+            string[] p = response.Split('&');
             if (p.Length < 2) return false;
             string keyp = p[0];
             string token = p[1];
