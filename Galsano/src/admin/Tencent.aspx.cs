@@ -99,8 +99,8 @@ namespace Galsano.admin
         private static string GetUserName(OauthKey oauthKey)
         {
             user u = new user(oauthKey, "json"); 
-            string info2 = u.info();
-            string name = info2.Substring(info2.IndexOf("name") + 7);
+            string info = u.info();
+            string name = info.Substring(info.IndexOf("name") + 7);
             name=name.Substring(name.IndexOf("name") + 7);
             name=name.Substring(0,name.IndexOf(",") - 1);
             return name;

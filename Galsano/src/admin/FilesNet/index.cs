@@ -98,9 +98,9 @@ namespace Galsano.admin.FilesNet
             foreach (System.Xml.XmlNode node in nodeList)
             {
                 int o = node.OuterXml.IndexOf("[") + 1;
-                string str3 = node.OuterXml.Substring(o);
-                str3 = str3.Substring(0, str3.LastIndexOf("]"));
-                id = Convert.ToInt32(str3);
+                string idText = node.OuterXml.Substring(o);
+                idText = idText.Substring(0, idText.LastIndexOf("]"));
+                id = Convert.ToInt32(idText);
             }
             return id;
         }
