@@ -16,12 +16,7 @@ namespace Galsano.admin
             {
                 if (admin.LoginName() != null)
                 {
-                    string url = Request.QueryString["url"];
-                    if (url==null || new Uri(Request.Url, url).Authority != Request.Url.Authority)
-                    {
-                        url = "main.aspx";
-                    }
-                    Response.Redirect(url);
+                    Response.Redirect(ReturnUrl());
                 }
             }
         }
@@ -42,12 +37,7 @@ namespace Galsano.admin
                         zx_user.Value = FormsAuthentication.Encrypt(new FormsAuthenticationTicket(user.UName, false, 60));
                         HttpContext.Current.Response.Cookies.Add(zx_user);
                     }
-                    string url = Request.QueryString["url"];
-                    if (url==null || new Uri(Request.Url, url).Authority != Request.Url.Authority)
-                    {
-                        url = "main.aspx";
-                    }
-                    Response.Redirect(url);
+                    Response.Redirect(ReturnUrl());
                 }
                 else
                 {
@@ -58,6 +48,17 @@ namespace Galsano.admin
             {
                 Response.Write("<script>alert('不存在该用户,请联系管理员');document.location.replace(location.href);</script>");
             }
+        }
+
+        //登录后返回的地址: 没有或不在本站时回到main.aspx
+        private string ReturnUrl()
+        {
+            string url = Request.QueryString["url"];
+            if (url==null || new Uri(Request.Url, url).Authority != Request.Url.Authority)
+            {
+                url = "main.aspx";
+            }
+            return url;
         }
     }
 }
