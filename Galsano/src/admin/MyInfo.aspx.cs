@@ -65,8 +65,7 @@ namespace Galsano.admin
             try
             {
                 int length = fileName.LastIndexOf("\\") + 1;
-                string name = Path.GetFileName(fileName.Substring(length, fileName.Length - length));
-                return name;
+                return Path.GetFileName(fileName.Substring(length, fileName.Length - length));
             }
             catch (Exception)
             {

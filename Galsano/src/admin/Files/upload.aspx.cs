@@ -54,8 +54,7 @@ namespace Galsano.admin.Files
             try
             {
                 int index = fileName.LastIndexOf("\\") + 1;
-                string name = Path.GetFileName(fileName.Substring(index, fileName.Length - index));
-                return name;
+                return Path.GetFileName(fileName.Substring(index, fileName.Length - index));
             }
             catch (Exception ex)
             {
